@@ -1,6 +1,4 @@
 using CDefinesBaseUnit;
-using CDefinesColorExp;
-using CDefinesDeviceCoil;
 using CDataSet;
 
 namespace CDataTools

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using System;
 using CDefinesBaseUnit;
-using CDefinesDeviceCoil;
-using CDataSet.BinaryExpFunc;
 
 
 namespace CDispSub

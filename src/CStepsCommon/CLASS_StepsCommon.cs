@@ -51,16 +51,16 @@ namespace CStepsCommon
             string DISP_MESSAGE = "";
             // Only JAPANESE and ENGLISH are handled; any other language leaves the label unchanged
             // and the message empty.
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 FMR.LabelINST.Text = "ST4030Aの設定初期化の確認";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 FMR.LabelINST.Text = "Confirmation of initialization of ST4030A settings.";
             }
 
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 DISP_MESSAGE = "All ST4030A settings will be initialized.";
                 DISP_MESSAGE += "\r\n";
@@ -68,7 +68,7 @@ namespace CStepsCommon
                 DISP_MESSAGE += "\r\n";
                 DISP_MESSAGE += "\r\nTo interrupt, press CANSEL.";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 DISP_MESSAGE = "ST4030Aの設定は全て初期化されます。";
                 DISP_MESSAGE += "\r\n";
@@ -82,7 +82,7 @@ namespace CStepsCommon
             }
             else
             {
-                FMR.SetErrorStep(CDefinesEtc.E_Errors.ABORT);
+                FMR.SetErrorStep(CDefinesEtc.E_Errors.ABORT, 0);
             }
         }
 
@@ -92,11 +92,11 @@ namespace CStepsCommon
             FMR.chartRealLrALL.Series["COIL"].Points.Clear();
             FMR.chartRealLrALL.Series["CROSS"].Points.Clear();
 
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 FMR.LabelINST.Text = "設定送信中";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 FMR.LabelINST.Text = "Transmitting settings.";
             }
@@ -106,11 +106,11 @@ namespace CStepsCommon
 
         public void Disp_INST_SHORT_DISCONNECT(int inNextStep)
         {
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 FMR.LabelINST.Text = "短絡・断線の測定";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 FMR.LabelINST.Text = "Short-circuit and disconnection test.";
             }
@@ -119,11 +119,11 @@ namespace CStepsCommon
 
         public void Disp_INST_DISCHARGE(int inNextStep)
         {
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 FMR.LabelINST.Text = "放電の測定";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 FMR.LabelINST.Text = "Measurement of discharge.";
             }
@@ -132,11 +132,11 @@ namespace CStepsCommon
 
         public void Disp_INST_COIL(int inNextStep)
         {
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 FMR.LabelINST.Text = "コイルの測定";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 FMR.LabelINST.Text = "Measurement of a coil.";
             }
@@ -145,11 +145,11 @@ namespace CStepsCommon
 
         public void Disp_INST_SEND_SETTINGS(int inNextStep)
         {
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 FMR.LabelINST.Text = "設定送信中";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 FMR.LabelINST.Text = "Sending settings.";
             }
@@ -158,11 +158,11 @@ namespace CStepsCommon
 
         public void Disp_INST_DEMAGNETIZATION(int inNextStep)
         {
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 FMR.LabelINST.Text = "消磁パルス";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 FMR.LabelINST.Text = "Demagnetizing pulses.";
             }
@@ -171,11 +171,11 @@ namespace CStepsCommon
 
         public void Disp_INST_LAYERSHORT(int inNextStep)
         {
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 FMR.LabelINST.Text = "レイヤーショートの測定";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 FMR.LabelINST.Text = "Measurement of layer short.";
             }
@@ -184,11 +184,11 @@ namespace CStepsCommon
 
         public void Disp_INST_VOLTAGE_CALIBRATION(int inNextStep)
         {
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 FMR.LabelINST.Text = "電圧キャリブレーション";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 FMR.LabelINST.Text = "Voltage caliblation.";
             }
@@ -197,11 +197,11 @@ namespace CStepsCommon
 
         public void Disp_INST_MEASUREMENT(int inNextStep)
         {
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 FMR.LabelINST.Text = "測定中";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 FMR.LabelINST.Text = "Measurement.";
             }
@@ -229,11 +229,11 @@ namespace CStepsCommon
         public void Message_WAIT_OK(int inNextStep)
         {
             string MessageStr = "";
-            if(FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if(FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 MessageStr = "OKを押すと測定が始まります。";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 MessageStr = "Press OK to start measurement.";
             }
@@ -244,7 +244,7 @@ namespace CStepsCommon
             }
             else
             {
-                FMR.SetErrorStep(CDefinesEtc.E_Errors.ABORT);
+                FMR.SetErrorStep(CDefinesEtc.E_Errors.ABORT, 0);
             }
 
         }
@@ -259,7 +259,7 @@ namespace CStepsCommon
             string TerminalDispR = "";
             string TerminalDispB = "";
             string MessageStr = "";
-            if(FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if(FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 if(inTerminal == 0)
                 {
@@ -312,7 +312,7 @@ namespace CStepsCommon
                     TerminalDispB = "Ｕ２(X)端子";
                 }
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 if (inTerminal == 0)
                 {
@@ -365,7 +365,7 @@ namespace CStepsCommon
                     TerminalDispB = "U2 (X)";
                 }
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 MessageStr = "Connect ";
                 MessageStr += "\r\nthe RED lead to the " + TerminalDispR + " terminal ";
@@ -374,7 +374,7 @@ namespace CStepsCommon
                 MessageStr += "\r\n";
                 MessageStr += "\r\nPress OK to start measurement.";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 MessageStr = TerminalDispR + "に赤リード";
                 MessageStr += "\r\n";
@@ -391,7 +391,7 @@ namespace CStepsCommon
             }
             else
             {
-                FMR.SetErrorStep(CDefinesEtc.E_Errors.ABORT);
+                FMR.SetErrorStep(CDefinesEtc.E_Errors.ABORT, 0);
             }
         }
 
@@ -403,7 +403,7 @@ namespace CStepsCommon
             string TerminalDispR = "";
             string TerminalDispB = "";
             string MessageStr = "";
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 if (inTerminal == 0)
                 {
@@ -456,7 +456,7 @@ namespace CStepsCommon
                     TerminalDispB = "Ｕ２(X)端子";
                 }
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 if (inTerminal == 0)
                 {
@@ -510,7 +510,7 @@ namespace CStepsCommon
                 }
             }
 
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 MessageStr = "Connect ";
                 MessageStr += "\r\nthe RED   lead to the " + TerminalDispR + " terminal ";
@@ -519,7 +519,7 @@ namespace CStepsCommon
                 MessageStr += "\r\n";
                 MessageStr += "\r\nPress OK to start voltage calibration.";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 MessageStr = TerminalDispR + "に赤リード";
                 MessageStr += "\r\n";
@@ -536,7 +536,7 @@ namespace CStepsCommon
             }
             else
             {
-                FMR.SetErrorStep(CDefinesEtc.E_Errors.ABORT);
+                FMR.SetErrorStep(CDefinesEtc.E_Errors.ABORT, 0);
             }
 
         }
@@ -544,11 +544,11 @@ namespace CStepsCommon
         public void Message_READY_ROTOR_MEASUREMENT(int inNextStep)
         {
             string MessageStr = "";
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.JAPANESE)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 MessageStr = "OKを押すと測定が始まります。";
             }
-            if (FMR.LangType.Value == CDefinesEtc.E_LanguageType.ENGLISH)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 MessageStr = "Press OK to start measurement.";
             }
@@ -559,7 +559,7 @@ namespace CStepsCommon
             }
             else
             {
-                FMR.SetErrorStep(CDefinesEtc.E_Errors.ABORT);
+                FMR.SetErrorStep(CDefinesEtc.E_Errors.ABORT, 0);
             }
 
         }

@@ -6,18 +6,7 @@ using System.Drawing;
 using ST4030A_DEMO_APP.Properties;
 using System.Runtime.InteropServices;
 
-using IniFile;
-using Defines;
-using DefinesEtc;
 
-using COMM;
-using STEPS_COMMON;
-using COIL;
-using INI_FILE;
-using CLASS_FormMain_Controls;
-using CLASS_FormShowWaves_Controls;
-using FormMainSub;
-using MAKE_RESULT;
 
 namespace ST4030A_DEMO_APP
 {
