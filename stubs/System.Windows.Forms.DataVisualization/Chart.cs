@@ -136,16 +136,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public void BeginInit() { }
         public void EndInit() { Invalidate(); }
 
-        private PointF ToPixel(double inX, double inY)
-        {
-            RectangleF box = PlotBox();
-            double xMin, xMax, yMin, yMax;
-            Limits(out xMin, out xMax, out yMin, out yMax);
-            return new PointF(
-                (float)(box.Left + (inX - xMin) / (xMax - xMin) * box.Width),
-                (float)(box.Bottom - (inY - yMin) / (yMax - yMin) * box.Height));
-        }
-
         private RectangleF PlotBox()
         {
             float top = 8 + Titles.Count * (Font.Height + 2) + Font.Height;
@@ -193,7 +183,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
             g.SetClip(box);
             foreach (Series series in Series)
             {
-                PointF[] pixels = series.Points.Select(p => ToPixel(p.XValue, p.YValue)).ToArray();
+                PointF[] pixels = series.Points.Select(p => new PointF(
+                    (float)(box.Left + (p.XValue - xMin) / (xMax - xMin) * box.Width),
+                    (float)(box.Bottom - (p.YValue - yMin) / (yMax - yMin) * box.Height))).ToArray();
                 if (series.ChartType == SeriesChartType.Line && series.BorderWidth > 0 && pixels.Length > 1)
                 {
                     using (Pen pen = new Pen(series.Color, series.BorderWidth))
