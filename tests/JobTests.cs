@@ -172,71 +172,44 @@ namespace ST4030A_DEMO_APP.Tests
         });
 
         [Fact]
-        public void Settings_TheChosenCountsAdjustTypeAndSamplingAreTheOnesTheRunUses() => Run.Sta(() =>
+        public void Settings_TheChosenCountsAdjustTypeAndSamplingAreTheOnesTheRunUses() => Run.AfterARun((fm, ui) =>
         {
-            using (var bench = new Bench())
-            using (var ui = new Ui())
-            {
-                bench.Instrument();
-                Run.English();
-                FormMain fm = Run.Start();
-                fm.ComboBoxPulseNum.SelectedIndex = 1;      // 20
-                fm.ComboBoxDegaussNum.SelectedIndex = 0;    // 5
-                fm.ComboBoxAdjustType.SelectedIndex = 1;    // TOP
-                fm.ComboBoxSampling.SelectedIndex = 4;      // 100 MHz
-                Run.Measure(fm);
-                Assert.Equal("20", fm.LabelResultPulseNum.Text);
-                Assert.Equal("5", fm.LabelResultDegaussNum.Text);
-                Assert.Equal("1st peak", fm.LabelResultAdjustType.Text);
-                Assert.Equal("100 MHz", fm.LabelResultSampling.Text);
-                Assert.Equal(20, fm.chartRealLrALL.Series["COIL"].Points.Count);
-                fm.Close();
-            }
+            Assert.Equal("20", fm.LabelResultPulseNum.Text);
+            Assert.Equal("5", fm.LabelResultDegaussNum.Text);
+            Assert.Equal("1st peak", fm.LabelResultAdjustType.Text);
+            Assert.Equal("100 MHz", fm.LabelResultSampling.Text);
+            Assert.Equal(20, fm.chartRealLrALL.Series["COIL"].Points.Count);
+        }, settings: fm =>
+        {
+            fm.ComboBoxPulseNum.SelectedIndex = 1;      // 20
+            fm.ComboBoxAdjustType.SelectedIndex = 1;    // TOP
+            fm.ComboBoxSampling.SelectedIndex = 4;      // 100 MHz
         });
 
         [Theory]
         [InlineData("1e-3 5 0", 1.0, 5.0)]
         [InlineData("10e-3 20 0", 10.0, 20.0)]
-        public void Start_ShowsTheCoilsLAndR_AndPlotsEveryPulse(string coil, double milliHenry, double ohm) => Run.Sta(() =>
+        public void Start_ShowsTheCoilsLAndR_AndPlotsEveryPulse(string coil, double milliHenry, double ohm) => Run.AfterARun((fm, ui) =>
         {
-            using (var bench = new Bench())
-            using (var ui = new Ui())
-            {
-                bench.Instrument(coil);
-                Run.English();
-                FormMain fm = Run.Start();
-                fm.ComboBoxDegaussNum.SelectedIndex = 0;
-                Run.Measure(fm);
-                Assert.Equal(milliHenry.ToString("##0.000"), fm.labelResultAve_L.Text);
-                Assert.Equal(ohm.ToString("##0.000"), fm.labelResultAve_R.Text);
-                Assert.Equal(milliHenry, Number(fm.labelResultMax_L.Text), 2);
-                Assert.Equal(ohm, Number(fm.labelResultMin_R.Text), 2);
-                Series points = fm.chartRealLrALL.Series["COIL"];
-                Assert.Equal(10, points.Points.Count);
-                Assert.All(points.Points, p => Assert.Equal(milliHenry, p.XValue, 2));
-                Assert.True(fm.ButtonCOPY.Enabled && fm.ButtonWAVE.Enabled);
-                fm.Close();
-            }
-        });
+            Assert.Equal(milliHenry.ToString("##0.000"), fm.labelResultAve_L.Text);
+            Assert.Equal(ohm.ToString("##0.000"), fm.labelResultAve_R.Text);
+            Assert.Equal(milliHenry, Number(fm.labelResultMax_L.Text), 2);
+            Assert.Equal(ohm, Number(fm.labelResultMin_R.Text), 2);
+            Series points = fm.chartRealLrALL.Series["COIL"];
+            Assert.Equal(10, points.Points.Count);
+            Assert.All(points.Points, p => Assert.Equal(milliHenry, p.XValue, 2));
+            Assert.True(fm.ButtonCOPY.Enabled && fm.ButtonWAVE.Enabled);
+        }, coil);
 
         [Theory]
         [InlineData("short", "Short circuit.")]
         [InlineData("open", "Disconnection.")]
-        public void Faults_AShortedOrOpenCoilEndsTheRunWithItsMessage(string coil, string message) => Run.Sta(() =>
+        public void Faults_AShortedOrOpenCoilEndsTheRunWithItsMessage(string coil, string message) => Run.AfterARun((fm, ui) =>
         {
-            using (var bench = new Bench())
-            using (var ui = new Ui())
-            {
-                bench.Instrument(coil);
-                Run.English();
-                FormMain fm = Run.Start();
-                Run.Measure(fm);
-                Assert.Equal(message, ui.Messages.Last());
-                Assert.True(fm.ButtonSTART.Enabled && fm.ButtonVoltage.Visible);
-                Assert.False(fm.ButtonABORT.Enabled || fm.ButtonCOPY.Enabled || fm.ButtonWAVE.Enabled);
-                fm.Close();
-            }
-        });
+            Assert.Equal(message, ui.Messages.Last());
+            Assert.True(fm.ButtonSTART.Enabled && fm.ButtonVoltage.Visible);
+            Assert.False(fm.ButtonABORT.Enabled || fm.ButtonCOPY.Enabled || fm.ButtonWAVE.Enabled);
+        }, coil);
 
         [Fact]
         public void Faults_CancelAtTheLeadsQuestionOrABORTInterruptsTheRun() => Run.Sta(() =>
@@ -267,88 +240,58 @@ namespace ST4030A_DEMO_APP.Tests
         });
 
         [Fact]
-        public void ChartRange_ZoomNormalWideSwitchTheAxisLimits() => Run.Sta(() =>
+        public void ChartRange_ZoomNormalWideSwitchTheAxisLimits() => Run.AfterARun((fm, ui) =>
         {
-            using (var bench = new Bench())
-            using (var ui = new Ui())
-            {
-                bench.Instrument();
-                Run.English();
-                FormMain fm = Run.Start();
-                fm.ComboBoxDegaussNum.SelectedIndex = 0;
-                Run.Measure(fm);
-                Axis x = fm.chartRealLrALL.ChartAreas["ChartArea"].AxisX;
-                Axis y = fm.chartRealLrALL.ChartAreas["ChartArea"].AxisY;
+            Axis x = fm.chartRealLrALL.ChartAreas["ChartArea"].AxisX;
+            Axis y = fm.chartRealLrALL.ChartAreas["ChartArea"].AxisY;
 
-                double[] Limits() => new[] { x.Minimum, x.Maximum, y.Minimum, y.Maximum };
+            double[] Limits() => new[] { x.Minimum, x.Maximum, y.Minimum, y.Maximum };
 
-                fm.RadioButtonGraphZoom.Checked = true;
-                double[] zoom = Limits();
-                Assert.Equal(new[] { fm.xMinZOOM, fm.xMaxZOOM, fm.yMinZOOM, fm.yMaxZOOM }, zoom);
-                Assert.InRange(zoom[0], 0.98, 1.0);
-                Assert.InRange(zoom[1], 1.0, 1.12);
-                Assert.InRange(zoom[2], 4.9, 5.0);
-                Assert.InRange(zoom[3], 5.0, 5.2);
-                fm.RadioButtonGraphNormal.Checked = true;
-                double[] normal = Limits();
-                Assert.Equal(new[] { fm.xMinWIDE, fm.xMaxWIDE, fm.yMinWIDE, fm.yMaxWIDE }, normal);
-                Assert.True(normal[0] < zoom[0] && normal[1] >= zoom[1] && normal[2] < zoom[2] && normal[3] > zoom[3]);
-                fm.RadioButtonGraphWide.Checked = true;
-                double[] wide = Limits();
-                Assert.Equal(new[] { fm.xMinWHOLE, fm.xMaxWHOLE, fm.yMinWHOLE, fm.yMaxWHOLE }, wide);
-                Assert.True(wide[0] == 0 && wide[2] == 0 && wide[1] > normal[1] && wide[3] > normal[3]);
-                fm.Close();
-            }
+            fm.RadioButtonGraphZoom.Checked = true;
+            double[] zoom = Limits();
+            Assert.Equal(new[] { fm.xMinZOOM, fm.xMaxZOOM, fm.yMinZOOM, fm.yMaxZOOM }, zoom);
+            Assert.InRange(zoom[0], 0.98, 1.0);
+            Assert.InRange(zoom[1], 1.0, 1.12);
+            Assert.InRange(zoom[2], 4.9, 5.0);
+            Assert.InRange(zoom[3], 5.0, 5.2);
+            fm.RadioButtonGraphNormal.Checked = true;
+            double[] normal = Limits();
+            Assert.Equal(new[] { fm.xMinWIDE, fm.xMaxWIDE, fm.yMinWIDE, fm.yMaxWIDE }, normal);
+            Assert.True(normal[0] < zoom[0] && normal[1] >= zoom[1] && normal[2] < zoom[2] && normal[3] > zoom[3]);
+            fm.RadioButtonGraphWide.Checked = true;
+            double[] wide = Limits();
+            Assert.Equal(new[] { fm.xMinWHOLE, fm.xMaxWHOLE, fm.yMinWHOLE, fm.yMaxWHOLE }, wide);
+            Assert.True(wide[0] == 0 && wide[2] == 0 && wide[1] > normal[1] && wide[3] > normal[3]);
         });
 
         [Fact]
-        public void Wave_ShowsTheFirstMeasuredWave_AndTheCalculatedOneWithTheCheckBox() => Run.Sta(() =>
+        public void Wave_ShowsTheFirstMeasuredWave_AndTheCalculatedOneWithTheCheckBox() => Run.AfterARun((fm, ui) =>
         {
-            using (var bench = new Bench())
-            using (var ui = new Ui())
-            {
-                bench.Instrument();
-                Run.English();
-                FormMain fm = Run.Start();
-                fm.ComboBoxDegaussNum.SelectedIndex = 0;
-                Run.Measure(fm);
-                fm.ButtonWAVE.PerformClick();
-                Run.Events();
-                Chart chart = fm.formShowWaves.chartWavesA;
-                Series measured = chart.Series["COIL_L"], calculated = chart.Series["COIL_C"];
-                Assert.Equal(8001, measured.Points.Count);
-                Assert.Equal(fm.Result_COIL.COIL.MeasuredDataCOIL.RawWaveVData[0, 101], measured.Points[101].YValue);
-                Assert.False(calculated.IsVisibleInLegend);
-                Assert.Equal(0, calculated.BorderWidth);
+            fm.ButtonWAVE.PerformClick();
+            Run.Events();
+            Chart chart = fm.formShowWaves.chartWavesA;
+            Series measured = chart.Series["COIL_L"], calculated = chart.Series["COIL_C"];
+            Assert.Equal(8001, measured.Points.Count);
+            Assert.Equal(fm.Result_COIL.COIL.MeasuredDataCOIL.RawWaveVData[0, 101], measured.Points[101].YValue);
+            Assert.False(calculated.IsVisibleInLegend);
+            Assert.Equal(0, calculated.BorderWidth);
 
-                fm.formShowWaves.CheckBoxCalcWave.Checked = true;
-                calculated = chart.Series["COIL_C"];
-                Assert.True(calculated.IsVisibleInLegend && calculated.BorderWidth == 1);
-                measured = chart.Series["COIL_L"];
-                Assert.All(Enumerable.Range(0, 8001), i => Assert.Equal(measured.Points[i].YValue, calculated.Points[i].YValue, 1));
-                fm.formShowWaves.Close();
-                fm.Close();
-            }
+            fm.formShowWaves.CheckBoxCalcWave.Checked = true;
+            calculated = chart.Series["COIL_C"];
+            Assert.True(calculated.IsVisibleInLegend && calculated.BorderWidth == 1);
+            measured = chart.Series["COIL_L"];
+            Assert.All(Enumerable.Range(0, 8001), i => Assert.Equal(measured.Points[i].YValue, calculated.Points[i].YValue, 1));
+            fm.formShowWaves.Close();
         });
 
         [Fact]
-        public void Copy_PutsTheResultTableOnTheClipboard() => Run.Sta(() =>
+        public void Copy_PutsTheResultTableOnTheClipboard() => Run.AfterARun((fm, ui) =>
         {
-            using (var bench = new Bench())
-            using (var ui = new Ui())
-            {
-                bench.Instrument();
-                Run.English();
-                FormMain fm = Run.Start();
-                fm.ComboBoxDegaussNum.SelectedIndex = 0;
-                Run.Measure(fm);
-                fm.ButtonCOPY.PerformClick();
-                string table = Clipboard.GetText();
-                Assert.Contains("\"L(AVG)\"\t1.0000E-003\t\"[ H ]\"\t\"Estimated inductance.\"\r\n", table);
-                Assert.Contains("\"R(MIN)\"\t5.0000E+000\t\"[ ohm ]\"\r\n", table);
-                Assert.Contains("\"Measurement pulses\"\t10\r\n", table);
-                fm.Close();
-            }
+            fm.ButtonCOPY.PerformClick();
+            string table = Clipboard.GetText();
+            Assert.Contains("\"L(AVG)\"\t1.0000E-003\t\"[ H ]\"\t\"Estimated inductance.\"\r\n", table);
+            Assert.Contains("\"R(MIN)\"\t5.0000E+000\t\"[ ohm ]\"\r\n", table);
+            Assert.Contains("\"Measurement pulses\"\t10\r\n", table);
         });
 
         [Fact]

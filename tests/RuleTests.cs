@@ -117,46 +117,30 @@ namespace ST4030A_DEMO_APP.Tests
         }
 
         [Fact]
-        public void Degauss_TopAdjustRaisesTheChargeToTheTestVoltage_AndAutoRaisesTheSampling() => Run.Sta(() =>
+        public void Degauss_TopAdjustRaisesTheChargeToTheTestVoltage_AndAutoRaisesTheSampling() => Run.AfterARun((fm, ui) =>
         {
-            using (var bench = new Bench())
-            using (var ui = new Ui())
-            {
-                bench.Instrument("1e-3 5 1e-9");
-                Run.English();
-                FormMain fm = Run.Start();
-                fm.ComboBoxDegaussNum.SelectedIndex = 0;
-                fm.ComboBoxAdjustType.SelectedIndex = 1;    // TOP
-                fm.ComboBoxSampling.SelectedIndex = 0;      // AUTO
-                Run.Measure(fm);
-                // V0 = Vc * 10 / 11, so the first peak reaches 100 V once Vc is 110 V.
-                Assert.Equal("110 V", fm.LabelInternalVoltage.Text);
-                Assert.Equal(1.1, CDefines.CLASS_DataCOIL.VOLT_ADJUST_RATIO, 3);
-                Assert.Equal(100.0, fm.Result_COIL.COIL.MeasuredDataCOIL.DataSetCOIL.AVE.FittingV, 0);
-                Assert.Equal(1e-9, fm.Result_COIL.COIL.MeasuredDataCOIL.DataSetCOIL.AVE.FittingC, 11);
-                Assert.Equal("200 MHz", fm.LabelResultSampling.Text);
-                Assert.Equal("1.000", fm.labelResultAve_L.Text);
-                fm.Close();
-            }
+            // V0 = Vc * 10 / 11, so the first peak reaches 100 V once Vc is 110 V.
+            Assert.Equal("110 V", fm.LabelInternalVoltage.Text);
+            Assert.Equal(1.1, CDefines.CLASS_DataCOIL.VOLT_ADJUST_RATIO, 3);
+            Assert.Equal(100.0, fm.Result_COIL.COIL.MeasuredDataCOIL.DataSetCOIL.AVE.FittingV, 0);
+            Assert.Equal(1e-9, fm.Result_COIL.COIL.MeasuredDataCOIL.DataSetCOIL.AVE.FittingC, 11);
+            Assert.Equal("200 MHz", fm.LabelResultSampling.Text);
+            Assert.Equal("1.000", fm.labelResultAve_L.Text);
+        }, "1e-3 5 1e-9", fm =>
+        {
+            fm.ComboBoxAdjustType.SelectedIndex = 1;    // TOP
+            fm.ComboBoxSampling.SelectedIndex = 0;      // AUTO
         });
 
         [Fact]
-        public void Degauss_AnAdjustedVoltageAboveTheModelsLimitEndsTheRun() => Run.Sta(() =>
+        public void Degauss_AnAdjustedVoltageAboveTheModelsLimitEndsTheRun() => Run.AfterARun((fm, ui) =>
         {
-            using (var bench = new Bench())
-            using (var ui = new Ui())
-            {
-                bench.Instrument("1e-3 5 1e-9");
-                Run.English();
-                Run.Ini("VOLTAGE", "4000");
-                FormMain fm = Run.Start();
-                fm.ComboBoxDegaussNum.SelectedIndex = 0;
-                fm.ComboBoxAdjustType.SelectedIndex = 1;
-                Run.Measure(fm);
-                Assert.Equal("Set voltage too high.", ui.Messages.Last());
-                Assert.False(fm.ButtonCOPY.Enabled);
-                fm.Close();
-            }
+            Assert.Equal("Set voltage too high.", ui.Messages.Last());
+            Assert.False(fm.ButtonCOPY.Enabled);
+        }, "1e-3 5 1e-9", fm =>
+        {
+            fm.Question.Voltage = 4000;
+            fm.ComboBoxAdjustType.SelectedIndex = 1;
         });
 
         [Theory]

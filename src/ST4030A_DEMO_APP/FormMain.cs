@@ -6,8 +6,6 @@ using System.Drawing;
 using ST4030A_DEMO_APP.Properties;
 using System.Runtime.InteropServices;
 
-
-
 namespace ST4030A_DEMO_APP
 {
     public partial class FormMain : Form
