@@ -46,6 +46,7 @@ namespace Instrument
         readonly bool[] tableSaved = new bool[256];
         readonly string[] tableName = Enumerable.Repeat("", 256).ToArray();
         float[] wave = new float[0];
+        List<int> zeros = new List<int>();   // the samples where the wave changes sign
 
         public Tester(Coil inCoil, Stream inOutput)
         {
@@ -124,7 +125,7 @@ namespace Instrument
                 case ":FETCH?": return arg.ToUpperInvariant() == "PEAK" ? Fields(FirstPeak(), SecondPeak()) : Error();
                 case ":FETCH:NODE?":
                     if (arg.ToUpperInvariant() == "RISE") return Rise();
-                    if (arg.ToUpperInvariant() == "ZEROCROSS") return Fields(Crossings().Concat(Enumerable.Repeat(-1, 10)).Take(10).Cast<object>().ToArray());
+                    if (arg.ToUpperInvariant() == "ZEROCROSS") return Fields(zeros.Concat(Enumerable.Repeat(-1, 10)).Take(10).Cast<object>().ToArray());
                     return Error();
                 case ":FETCH:WAVEFORM?": SendWave(); return null;
                 case ":MODE": case ":TABLE:SELECT": case ":LEVEL:PULSE": case ":LEVEL:PULSE:PERIOD":
@@ -178,6 +179,7 @@ namespace Instrument
                 }
                 wave[n] = (float)v;
             }
+            zeros = Enumerable.Range(Start + 1, RecordLength - Start - 1).Where(n => (wave[n - 1] > 0) != (wave[n] > 0)).ToList();
             status = 0;
         }
 
@@ -187,27 +189,14 @@ namespace Instrument
         int MaxAt() => Array.IndexOf(wave, (float)Max());
         int MinAt() => Array.IndexOf(wave, (float)Min());
 
-        /// <summary>The samples where the wave changes sign after the pulse starts.</summary>
-        List<int> Crossings()
-        {
-            var list = new List<int>();
-            for (int n = Start + 1; n < wave.Length; n++)
-            {
-                if ((wave[n - 1] > 0) != (wave[n] > 0)) list.Add(n);
-            }
-            return list;
-        }
-
         double FirstPeak()
         {
-            var zeros = Crossings();
             int end = zeros.Count > 0 ? zeros[0] : wave.Length;
             return wave.Skip(Start).Take(end - Start).DefaultIfEmpty(0f).Max();
         }
 
         double SecondPeak()
         {
-            var zeros = Crossings();
             if (zeros.Count == 0) return 0;
             int end = zeros.Count > 1 ? zeros[1] : wave.Length;
             return wave.Skip(zeros[0]).Take(end - zeros[0]).Min();
@@ -230,7 +219,7 @@ namespace Instrument
                 }
                 fields.Add(at);
             }
-            fields.Add(Crossings().Count);
+            fields.Add(zeros.Count);
             return Fields(fields.ToArray());
         }
 

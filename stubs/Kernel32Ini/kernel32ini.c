@@ -96,10 +96,10 @@ unsigned int GetPrivateProfileString(const char *section, const char *key, const
 int WritePrivateProfileString(const char *section, const char *key, const char *value,
                               const char *file_name)
 {
-    char path[LINE_MAX_LEN], line[LINE_MAX_LEN], copy[LINE_MAX_LEN];
-    char *old = NULL, *out;
+    char path[LINE_MAX_LEN], copy[LINE_MAX_LEN];
+    char *old = NULL, *out, *rest = NULL;
     size_t old_length = 0, out_length = 0;
-    int in_section = 0, section_found = 0, done = 0;
+    int in_section = 0, section_found = 0;
     FILE *fp;
 
     to_unix_path(file_name, path, sizeof path);
@@ -120,19 +120,16 @@ int WritePrivateProfileString(const char *section, const char *key, const char *
     out[0] = '\0';
 
     /* Each old line is copied as it is, except the key's own line; a missing key goes after
-       the last line of its section, and a missing section at the end. */
-    for (char *start = old; start != NULL && start < old + old_length && !done;) {
+       the last line of its section, and a missing section at the end. rest is what follows
+       the key's line once its place is found. */
+    for (char *start = old; start != NULL && start < old + old_length;) {
         char *newline = memchr(start, '\n', old + old_length - start);
         size_t length = newline ? (size_t)(newline - start + 1) : (size_t)(old + old_length - start);
         char *name, *val;
-        snprintf(line, sizeof line, "%.*s", (int)length, start);
-        snprintf(copy, sizeof copy, "%s", line);
+        snprintf(copy, sizeof copy, "%.*s", (int)length, start);
         name = section_name(trim(copy));
         if (name != NULL && in_section) {
-            out_length += sprintf(out + out_length, "%s=%s\r\n", key, value);
-            strcpy(out + out_length, start);
-            out_length += old + old_length - start;
-            done = 1;
+            rest = start;
             break;
         }
         if (name != NULL) {
@@ -140,23 +137,21 @@ int WritePrivateProfileString(const char *section, const char *key, const char *
             section_found |= in_section;
         } else if (in_section && (name = key_value(trim(copy), &val)) != NULL
                    && strcasecmp(name, key) == 0) {
-            out_length += sprintf(out + out_length, "%s=%s\r\n", key, value);
-            strcpy(out + out_length, start + length);
-            out_length += old + old_length - (start + length);
-            done = 1;
+            rest = start + length;
             break;
         }
         memcpy(out + out_length, start, length);
         out_length += length;
         start += length;
     }
-    if (!done) {
+    if (rest == NULL) {
         if (out_length > 0 && out[out_length - 1] != '\n')
             out_length += sprintf(out + out_length, "\r\n");
         if (!section_found)
             out_length += sprintf(out + out_length, "[%s]\r\n", section);
-        out_length += sprintf(out + out_length, "%s=%s\r\n", key, value);
+        rest = "";
     }
+    out_length += sprintf(out + out_length, "%s=%s\r\n%s", key, value, rest);
 
     fp = fopen(path, "w");
     if (fp != NULL) {
