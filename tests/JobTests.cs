@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
@@ -66,16 +67,20 @@ namespace ST4030A_DEMO_APP.Tests
                 Run.English();
                 Run.Ini("COMMPORTNO", "7");
                 string asked = null;
+                var startedAt = new List<decimal>();
                 ui.OnDialog = f =>
                 {
                     if (!(f is FormSelectCommPort)) return ui.Answer(f, DialogResult.OK);
                     asked = Ui.Find<TextBox>(f, "textBoxMessage").Text;
-                    Ui.Find<NumericUpDown>(f, "UpDownPortNo").Value = 1;
+                    var portNo = Ui.Find<NumericUpDown>(f, "UpDownPortNo");
+                    startedAt.Add(portNo.Value);
+                    portNo.Value = startedAt.Count == 1 ? 2 : 1;
                     Ui.Find<Button>(f, "buttonSET").PerformClick();
                     return true;
                 };
                 FormMain fm = Run.Start();
                 Assert.StartsWith("Unable to communicate with ST4030A.", asked);
+                Assert.Equal(new decimal[] { 7, 2 }, startedAt);
                 Assert.False(Run.Ended(fm));
                 Assert.Equal("1", fm.CommPortNoStr);
                 Assert.Equal(4200, fm.VOLTAGE_MAX_LIMIT);

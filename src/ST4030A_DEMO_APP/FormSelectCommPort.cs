@@ -27,6 +27,7 @@ namespace ST4030A_DEMO_APP
         {
             this.ActiveControl = null;
             XClose = true;
+            UpDownPortNo.Value = CommPortNo;
 
             // If the language is neither of these, the designer placeholder texts stay.
             if (LangType.Value == (int)CDefinesEtc.CLASS_LangType.ENGLISH)
