@@ -169,12 +169,8 @@ namespace ST4030A_DEMO_APP.Tests
             Until(() => fm.ButtonSTART.Enabled, seconds);
         }
 
-        /// <summary>
-        /// An English user starts the program against the coil given, measures once with five
-        /// degauss pulses and the other settings as <paramref name="settings"/> leaves them, and
-        /// then does the job.
-        /// </summary>
-        public static void AfterARun(Action<FormMain, Ui> job, string coil = "1e-3 5 0", Action<FormMain> settings = null) => Run.Sta(() =>
+        /// <summary>An English user starts the program against the coil given, then does the job.</summary>
+        public static void AfterStart(Action<FormMain, Ui> job, string coil = "1e-3 5 0") => Run.Sta(() =>
         {
             using (var bench = new Bench())
             using (var ui = new Ui())
@@ -182,13 +178,22 @@ namespace ST4030A_DEMO_APP.Tests
                 bench.Instrument(coil);
                 Run.English();
                 FormMain fm = Run.Start();
-                fm.ComboBoxDegaussNum.SelectedIndex = 0;
-                settings?.Invoke(fm);
-                Run.Measure(fm);
                 job(fm, ui);
                 fm.Close();
             }
         });
+
+        /// <summary>
+        /// As AfterStart, with one measurement of five degauss pulses and the other settings as
+        /// <paramref name="settings"/> leaves them before the job.
+        /// </summary>
+        public static void AfterARun(Action<FormMain, Ui> job, string coil = "1e-3 5 0", Action<FormMain> settings = null) => AfterStart((fm, ui) =>
+        {
+            fm.ComboBoxDegaussNum.SelectedIndex = 0;
+            settings?.Invoke(fm);
+            Run.Measure(fm);
+            job(fm, ui);
+        }, coil);
 
         public static void Ini(string inKey, string inValue)
         {

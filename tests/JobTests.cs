@@ -111,69 +111,53 @@ namespace ST4030A_DEMO_APP.Tests
         });
 
         [Fact]
-        public void Voltage_OptionalEntryReachesTheButtonAndTheInstrument_AndFiftyIsRefused() => Run.Sta(() =>
+        public void Voltage_OptionalEntryReachesTheButtonAndTheInstrument_AndFiftyIsRefused() => Run.AfterStart((fm, ui) =>
         {
-            using (var bench = new Bench())
-            using (var ui = new Ui())
+            string refused = null;
+            bool stayedOpen = false;
+            ui.OnDialog = f =>
             {
-                bench.Instrument();
-                Run.English();
-                FormMain fm = Run.Start();
-                string refused = null;
-                bool stayedOpen = false;
-                ui.OnDialog = f =>
-                {
-                    if (f is FormQuestion) { Ui.Find<Button>(f, "Button10Key").PerformClick(); return true; }
-                    var input = f as FormVoltInput;
-                    if (input == null) return ui.Answer(f, DialogResult.OK);
-                    input.textBoxVoltage.Text = "50";
-                    input.ButtonOK.PerformClick();
-                    refused = input.LabelError.Text;
-                    stayedOpen = input.Visible && input.DialogResult != DialogResult.OK;
-                    input.textBoxVoltage.Text = "250";
-                    input.ButtonOK.PerformClick();
-                    return true;
-                };
-                fm.ButtonVoltage.PerformClick();
-                Assert.Equal("Enter a voltage within the range.", refused);
-                Assert.True(stayedOpen);
-                Assert.Equal("250 V", fm.ButtonVoltage.Text);
+                if (f is FormQuestion) { Ui.Find<Button>(f, "Button10Key").PerformClick(); return true; }
+                var input = f as FormVoltInput;
+                if (input == null) return ui.Answer(f, DialogResult.OK);
+                input.textBoxVoltage.Text = "50";
+                input.ButtonOK.PerformClick();
+                refused = input.LabelError.Text;
+                stayedOpen = input.Visible && input.DialogResult != DialogResult.OK;
+                input.textBoxVoltage.Text = "250";
+                input.ButtonOK.PerformClick();
+                return true;
+            };
+            fm.ButtonVoltage.PerformClick();
+            Assert.Equal("Enter a voltage within the range.", refused);
+            Assert.True(stayedOpen);
+            Assert.Equal("250 V", fm.ButtonVoltage.Text);
 
-                fm.ComboBoxDegaussNum.SelectedIndex = 0;
-                Run.Measure(fm);
-                // With INTERNAL adjustment the fitted initial voltage is the charge voltage sent.
-                Assert.Equal(250.0, fm.Result_COIL.COIL.MeasuredDataCOIL.DataSetCOIL.AVE.FittingV, 0);
-                fm.Close();
-            }
+            fm.ComboBoxDegaussNum.SelectedIndex = 0;
+            Run.Measure(fm);
+            // With INTERNAL adjustment the fitted initial voltage is the charge voltage sent.
+            Assert.Equal(250.0, fm.Result_COIL.COIL.MeasuredDataCOIL.DataSetCOIL.AVE.FittingV, 0);
         });
 
         [Fact]
-        public void Voltage_LongPressReprogramsAPreset_AndShortPressPicksIt() => Run.Sta(() =>
+        public void Voltage_LongPressReprogramsAPreset_AndShortPressPicksIt() => Run.AfterStart((fm, ui) =>
         {
-            using (var bench = new Bench())
-            using (var ui = new Ui())
+            var held = Stopwatch.StartNew();
+            int stage = 0;
+            ui.OnDialog = f =>
             {
-                bench.Instrument();
-                Run.English();
-                FormMain fm = Run.Start();
-                var held = Stopwatch.StartNew();
-                int stage = 0;
-                ui.OnDialog = f =>
-                {
-                    var input = f as FormVoltInput;
-                    if (input != null) { input.textBoxVoltage.Text = "300"; input.ButtonOK.PerformClick(); return true; }
-                    if (!(f is FormQuestion)) return false;
-                    Button preset = Ui.Find<Button>(f, "ButtonCustomV2");
-                    if (stage == 0) { Ui.Mouse(preset, "OnMouseDown"); held.Restart(); stage = 1; }
-                    else if (stage == 1 && held.ElapsedMilliseconds > 1500) { stage = 2; Ui.Mouse(preset, "OnMouseUp"); }
-                    else if (stage == 2) { Assert.Equal("300 V", preset.Text); stage = 3; Ui.Mouse(preset, "OnMouseDown"); Ui.Mouse(preset, "OnMouseUp"); }
-                    return true;
-                };
-                fm.ButtonVoltage.PerformClick();
-                Assert.Equal(300, fm.CustomVoltage_2);
-                Assert.Equal("300 V", fm.ButtonVoltage.Text);
-                fm.Close();
-            }
+                var input = f as FormVoltInput;
+                if (input != null) { input.textBoxVoltage.Text = "300"; input.ButtonOK.PerformClick(); return true; }
+                if (!(f is FormQuestion)) return false;
+                Button preset = Ui.Find<Button>(f, "ButtonCustomV2");
+                if (stage == 0) { Ui.Mouse(preset, "OnMouseDown"); held.Restart(); stage = 1; }
+                else if (stage == 1 && held.ElapsedMilliseconds > 1500) { stage = 2; Ui.Mouse(preset, "OnMouseUp"); }
+                else if (stage == 2) { Assert.Equal("300 V", preset.Text); stage = 3; Ui.Mouse(preset, "OnMouseDown"); Ui.Mouse(preset, "OnMouseUp"); }
+                return true;
+            };
+            fm.ButtonVoltage.PerformClick();
+            Assert.Equal(300, fm.CustomVoltage_2);
+            Assert.Equal("300 V", fm.ButtonVoltage.Text);
         });
 
         [Fact]
@@ -217,31 +201,23 @@ namespace ST4030A_DEMO_APP.Tests
         }, coil);
 
         [Fact]
-        public void Faults_CancelAtTheLeadsQuestionOrABORTInterruptsTheRun() => Run.Sta(() =>
+        public void Faults_CancelAtTheLeadsQuestionOrABORTInterruptsTheRun() => Run.AfterStart((fm, ui) =>
         {
-            using (var bench = new Bench())
-            using (var ui = new Ui())
-            {
-                bench.Instrument();
-                Run.English();
-                FormMain fm = Run.Start();
-                ui.OnDialog = f => f is FormBigMessageDialog question
-                    && ui.Answer(f, question.textBoxMessage.Text.StartsWith("Connect") ? DialogResult.Cancel : DialogResult.OK);
-                Run.Measure(fm);
-                Assert.Equal("Measurement interrupted.", ui.Messages.Last());
-                Assert.True(fm.ButtonSTART.Enabled);
+            ui.OnDialog = f => f is FormBigMessageDialog question
+                && ui.Answer(f, question.textBoxMessage.Text.StartsWith("Connect") ? DialogResult.Cancel : DialogResult.OK);
+            Run.Measure(fm);
+            Assert.Equal("Measurement interrupted.", ui.Messages.Last());
+            Assert.True(fm.ButtonSTART.Enabled);
 
-                ui.OnDialog = f => ui.Answer(f, DialogResult.OK);
-                fm.ComboBoxDegaussNum.SelectedIndex = 0;
-                fm.ComboBoxPulseNum.SelectedIndex = fm.ComboBoxPulseNum.Items.Count - 1;
-                fm.ButtonSTART.PerformClick();
-                Run.Until(() => fm.Result_COIL.COIL.MeasuredDataCOIL.DataNum > 2);
-                fm.ButtonABORT.PerformClick();
-                Run.Until(() => fm.ButtonSTART.Enabled);
-                Assert.Equal("Measurement interrupted.", ui.Messages.Last());
-                Assert.True(fm.ButtonVoltage.Visible && !fm.ButtonABORT.Enabled);
-                fm.Close();
-            }
+            ui.OnDialog = f => ui.Answer(f, DialogResult.OK);
+            fm.ComboBoxDegaussNum.SelectedIndex = 0;
+            fm.ComboBoxPulseNum.SelectedIndex = fm.ComboBoxPulseNum.Items.Count - 1;
+            fm.ButtonSTART.PerformClick();
+            Run.Until(() => fm.Result_COIL.COIL.MeasuredDataCOIL.DataNum > 2);
+            fm.ButtonABORT.PerformClick();
+            Run.Until(() => fm.ButtonSTART.Enabled);
+            Assert.Equal("Measurement interrupted.", ui.Messages.Last());
+            Assert.True(fm.ButtonVoltage.Visible && !fm.ButtonABORT.Enabled);
         });
 
         [Fact]
@@ -300,27 +276,19 @@ namespace ST4030A_DEMO_APP.Tests
         });
 
         [Fact]
-        public void HelpVersion_ShowsTheProgramsVersion() => Run.Sta(() =>
+        public void HelpVersion_ShowsTheProgramsVersion() => Run.AfterStart((fm, ui) =>
         {
-            using (var bench = new Bench())
-            using (var ui = new Ui())
+            string shown = null;
+            ui.OnDialog = f =>
             {
-                bench.Instrument();
-                Run.English();
-                FormMain fm = Run.Start();
-                string shown = null;
-                ui.OnDialog = f =>
-                {
-                    var version = f as FormVersion;
-                    if (version == null) return false;
-                    shown = version.LabelProduct.Text + " / " + version.LabelVersion.Text;
-                    version.Close();
-                    return true;
-                };
-                ((ToolStripMenuItem)fm.MainMenuStrip.Items[0]).DropDownItems[0].PerformClick();
-                Assert.Equal("ST4030A L R for Coil Demo Application / Version 0.33", shown);
-                fm.Close();
-            }
+                var version = f as FormVersion;
+                if (version == null) return false;
+                shown = version.LabelProduct.Text + " / " + version.LabelVersion.Text;
+                version.Close();
+                return true;
+            };
+            ((ToolStripMenuItem)fm.MainMenuStrip.Items[0]).DropDownItems[0].PerformClick();
+            Assert.Equal("ST4030A L R for Coil Demo Application / Version 0.33", shown);
         });
 
         [Fact]
