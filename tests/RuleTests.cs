@@ -77,21 +77,38 @@ namespace ST4030A_DEMO_APP.Tests
             }
         }
 
+        // 1.5 and -2.25 as big-endian floats, then CR LF
+        const string Floats = "\\077\\300\\000\\000\\300\\020\\000\\000\\r\\n";
+
         [Theory]
-        [InlineData("#70000008", 0, 2)]
-        [InlineData("#60000008", -1, 0)]
-        public void WaveBlock_HeaderCountAndBigEndianFloats(string header, int expected, int length)
+        [InlineData("#70000008" + Floats, 0, 2)]
+        [InlineData("#60000008" + Floats, -1, 0)]
+        [InlineData("#7", -1, 0)]       // no count digits arrive
+        public void WaveBlock_HeaderCountAndBigEndianFloats(string block, int expected, int length)
         {
             using (var bench = new Bench())
             {
-                // 1.5 and -2.25 as big-endian floats, then CR LF
-                bench.Script("read l; printf '" + header + "\\077\\300\\000\\000\\300\\020\\000\\000\\r\\n'; sleep 5");
+                bench.Script("read l; printf '" + block + "'; sleep 7");
                 var comm = Open();
                 var set = new CDataSet.CLASS_L_R_Set();
                 Assert.Equal(expected, new CL_R_CALC_SET_1.CLASS_L_R_CALC_SET_1(comm).GetWaveData(ref set));
                 Assert.Equal(length, set.Set1.OrgWaveLength);
                 Assert.Equal(expected == 0 ? new[] { 1.5, -2.25 } : new[] { 0.0, 0.0 }, set.Set1.OrgWaveData.Take(2));
                 comm.Close();
+            }
+        }
+
+        [Fact]
+        public void Acquisition_AFailedReplyEndsInAPortError_NotAnException()
+        {
+            using (var bench = new Bench())
+            {
+                bench.Script("while read l; do printf '1;2\\r\\n'; done");
+                var comm = Open();
+                var calc = new CLASS_L_R_CALC(comm);
+                calc.COIL_L_R(1);
+                Assert.True(comm.IsError());
+                Assert.Equal(new[] { -1.0, -1.0 }, new[] { calc.L_R_Set.Set5.OptimizedL, calc.L_R_Set.Set5.OptimizedR });
             }
         }
 

@@ -61,10 +61,11 @@ namespace CCOMM
 
             try
             {
-                // Set before Open so the catch blocks are the only place that clears it; if Open
-                // throws any other exception the flag stays true.
-                CommPortOpen = true;
+                // Set only once Open has succeeded, so a port that throws on Open never counts as
+                // open.
+                CommPortOpen = false;
                 CommPort.Open();
+                CommPortOpen = true;
             }
             catch (System.IO.IOException)
             {

@@ -240,6 +240,7 @@ namespace CDefines
                 Sampling[DataNum] = inData.Set1.Sampling;
                 ChargedVolt[DataNum] = inData.Set1.ChargedVolt;
                 Peak1st[DataNum] = inData.Set1.Peak1Volt;
+                PeakRatio[DataNum] = inData.Set1.PeakRatio;
 
                 // Incremental mean: old mean weighted by the pulse count plus the new value. For
                 // ints the division truncates each step, e.g. mean 10 with 1 pulse plus 13 gives
@@ -281,8 +282,8 @@ namespace CDefines
                 {
                     CalcWaveVData[DataNum, xL] = (double)inData.Set5.OptimizedWaveVData[xL];
                 }
-                // DataNum is never incremented in this method, so each call writes slot 0 and the
-                // average weight stays zero.
+                // DataNum is not incremented in this method; the caller counts it up after each
+                // call.
                 CalcWaveVLength[DataNum] = inData.Set5.OptimizedWaveVLength;
             }
         }

@@ -87,10 +87,10 @@ namespace CIniFile
 
         public void Load(string inSection, string inEntry, NumericUpDown Item)
         {
-            // The value is parsed as invariant culture but saved with the current culture, so
-            // under a comma decimal separator a saved value may not read back the same. It is
-            // clamped to Minimum and Maximum so setting Value cannot throw.
-            decimal ret1 = (decimal)Double.Parse(GetString(inSection, inEntry, Item.Value.ToString()), CultureInfo.InvariantCulture);
+            // The value is saved and parsed as invariant culture, so it reads back the same under
+            // any decimal separator. It is clamped to Minimum and Maximum so setting Value cannot
+            // throw.
+            decimal ret1 = (decimal)Double.Parse(GetString(inSection, inEntry, Item.Value.ToString(CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture);
             if (ret1 < Item.Minimum) { ret1 = Item.Minimum; }
             if (ret1 > Item.Maximum) { ret1 = Item.Maximum; }
             Item.Value = ret1;
@@ -98,7 +98,7 @@ namespace CIniFile
 
         public void Save(string inSection, string inEntry, NumericUpDown Item)
         {
-            SetString(inSection, inEntry, Item.Value.ToString());
+            SetString(inSection, inEntry, Item.Value.ToString(CultureInfo.InvariantCulture));
         }
 
         public void Load(string inSection, string inEntry, ComboBox Item)

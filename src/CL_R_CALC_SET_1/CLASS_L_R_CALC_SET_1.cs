@@ -218,6 +218,7 @@ namespace CL_R_CALC_SET_1
                 }
             }
 
+            if (FMR_CommPort.IsReady())
             {
                 string[] buff1 = AnswerStr[5].Split(',');
                 string[] buff2 = AnswerStr[7].Split(',');
@@ -264,6 +265,7 @@ namespace CL_R_CALC_SET_1
             }
 
 
+            if (FMR_CommPort.IsReady())
             {
                 string[] buff1 = AnswerStr[6].Split(',');
                 if (buff1.Length >= 1)
@@ -328,14 +330,17 @@ namespace CL_R_CALC_SET_1
                 {
                     FMR_CommPort.SetError();
                 }
-                WaveformLength = int.Parse("" +
-                Convert.ToChar(buff02[0]) +
-                Convert.ToChar(buff02[1]) +
-                Convert.ToChar(buff02[2]) +
-                Convert.ToChar(buff02[3]) +
-                Convert.ToChar(buff02[4]) +
-                Convert.ToChar(buff02[5]) +
-                Convert.ToChar(buff02[6]));
+                else
+                {
+                    WaveformLength = int.Parse("" +
+                    Convert.ToChar(buff02[0]) +
+                    Convert.ToChar(buff02[1]) +
+                    Convert.ToChar(buff02[2]) +
+                    Convert.ToChar(buff02[3]) +
+                    Convert.ToChar(buff02[4]) +
+                    Convert.ToChar(buff02[5]) +
+                    Convert.ToChar(buff02[6]));
+                }
                 // 32004 bytes is the size of the receive buffer below; the count must also fit
                 // OrgWaveData when read as 4-byte floats.
                 if ((WaveformLength < 0) || (WaveformLength > 32004) || ((WaveformLength / 4) > outpL_R_Set.Set1.OrgWaveData.Length))

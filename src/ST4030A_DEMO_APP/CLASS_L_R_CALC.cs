@@ -62,14 +62,16 @@ namespace ST4030A_DEMO_APP
             ProcessTime_L_R_CALC[0] = StopWatch.Elapsed;
             StopWatch.Restart();
 
-            // Error codes from both reads are ignored; after a failure the native call still runs
-            // with whatever defaults and length were stored.
-            L_R_Calc_Set1.Get_RisePosAve_CrossPos1st_Sampling_MaxMinPeak1Peak2Volt_ChargedVolt_InternalCs_InternalRs(ref L_R_Set, inVOLT_ADJUST_TYPE);
-            L_R_Calc_Set1.GetWaveData(ref L_R_Set);
+            // The native call runs only when both reads succeed; after a failure Set5 keeps the
+            // -1 placeholders and the port is no longer ready.
+            int ErrCode = L_R_Calc_Set1.Get_RisePosAve_CrossPos1st_Sampling_MaxMinPeak1Peak2Volt_ChargedVolt_InternalCs_InternalRs(ref L_R_Set, inVOLT_ADJUST_TYPE);
+            if (L_R_Calc_Set1.GetWaveData(ref L_R_Set) != 0) { ErrCode = -1; }
 
             StopWatch.Stop();
             ProcessTime_L_R_CALC[1] = StopWatch.Elapsed;
             StopWatch.Restart();
+
+            if (ErrCode != 0) { return; }
 
             double ret_V = -1;
             double ret_L = -1;
