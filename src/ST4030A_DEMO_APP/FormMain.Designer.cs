@@ -99,7 +99,7 @@ namespace ST4030A_DEMO_APP
             // timer10ms
             // 
             this.timer10ms.Interval = 10;
-            this.timer10ms.Tick += new System.EventHandler(this.timer100ms_Tick);
+            this.timer10ms.Tick += new System.EventHandler(this.timer10ms_Tick);
             // 
             // ButtonABORT
             // 
@@ -338,7 +338,7 @@ namespace ST4030A_DEMO_APP
             this.RadioButtonGraphWide.TabIndex = 2;
             this.RadioButtonGraphWide.Text = "WIDE";
             this.RadioButtonGraphWide.UseVisualStyleBackColor = true;
-            this.RadioButtonGraphWide.CheckedChanged += new System.EventHandler(this.RadioButtonGraphWhole_CheckedChanged);
+            this.RadioButtonGraphWide.CheckedChanged += new System.EventHandler(this.RadioButtonGraphWide_CheckedChanged);
             // 
             // RadioButtonGraphNormal
             // 
@@ -350,7 +350,7 @@ namespace ST4030A_DEMO_APP
             this.RadioButtonGraphNormal.TabStop = true;
             this.RadioButtonGraphNormal.Text = "NORMAL";
             this.RadioButtonGraphNormal.UseVisualStyleBackColor = true;
-            this.RadioButtonGraphNormal.CheckedChanged += new System.EventHandler(this.RadioButtonGraphWide_CheckedChanged);
+            this.RadioButtonGraphNormal.CheckedChanged += new System.EventHandler(this.RadioButtonGraphNormal_CheckedChanged);
             // 
             // RadioButtonGraphZoom
             // 

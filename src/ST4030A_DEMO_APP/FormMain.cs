@@ -811,7 +811,7 @@ namespace ST4030A_DEMO_APP
         }
 
         // 処理ステップのシーケンス
-        private void timer100ms_Tick(object sender, EventArgs e)
+        private void timer10ms_Tick(object sender, EventArgs e)
         {
             // The step runs with the timer stopped, so no further tick can start another step
             // while this one blocks on serial replies or shows a modal dialog. Modal dialogs keep
@@ -1015,9 +1015,9 @@ namespace ST4030A_DEMO_APP
         }
 
         // Wide
-        private void RadioButtonGraphWide_CheckedChanged(object sender, EventArgs e)
+        private void RadioButtonGraphNormal_CheckedChanged(object sender, EventArgs e)
         {
-            // This handler is wired to the NORMAL button and applies the WIDE limits.
+            // NORMAL applies the WIDE limits.
             if (RadioButtonGraphNormal.Checked)
             {
                 this.chartRealLrALL.ChartAreas["ChartArea"].AxisX.Minimum = xMinWIDE;
@@ -1028,9 +1028,9 @@ namespace ST4030A_DEMO_APP
         }
 
         // Whole
-        private void RadioButtonGraphWhole_CheckedChanged(object sender, EventArgs e)
+        private void RadioButtonGraphWide_CheckedChanged(object sender, EventArgs e)
         {
-            // This handler is wired to the WIDE button and applies the WHOLE limits.
+            // WIDE applies the WHOLE limits.
             if (RadioButtonGraphWide.Checked)
             {
                 this.chartRealLrALL.ChartAreas["ChartArea"].AxisX.Minimum = xMinWHOLE;

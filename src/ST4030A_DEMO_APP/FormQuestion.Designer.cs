@@ -39,7 +39,7 @@ namespace ST4030A_DEMO_APP
             this.ButtonCANCEL.TabIndex = 7;
             this.ButtonCANCEL.Text = "CANCEL";
             this.ButtonCANCEL.UseVisualStyleBackColor = true;
-            this.ButtonCANCEL.Click += new System.EventHandler(this.buttonNO_Click);
+            this.ButtonCANCEL.Click += new System.EventHandler(this.ButtonCANCEL_Click);
             // 
             // textBoxMessage
             // 
@@ -140,7 +140,7 @@ namespace ST4030A_DEMO_APP
             // 
             // Timer100ms
             // 
-            this.Timer100ms.Tick += new System.EventHandler(this.Timer10ms_Tick);
+            this.Timer100ms.Tick += new System.EventHandler(this.Timer100ms_Tick);
             // 
             // LabelHelp
             // 

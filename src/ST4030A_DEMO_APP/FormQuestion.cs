@@ -122,7 +122,7 @@ namespace ST4030A_DEMO_APP
             SetControls();
         }
 
-        private void buttonNO_Click(object sender, EventArgs e)
+        private void ButtonCANCEL_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
             Close();
@@ -160,7 +160,7 @@ namespace ST4030A_DEMO_APP
             Close();
         }
 
-        private void Timer10ms_Tick(object sender, EventArgs e)
+        private void Timer100ms_Tick(object sender, EventArgs e)
         {
             TimerCount++;
         }
