@@ -105,9 +105,9 @@ namespace CFormMain_Controls
 
                 // 各種項目
                 FMR.LabelTitleVoltage.Text = "印加電圧";
-                FMR.LabelTitilePulseNum.Text = "測定パルス数";
-                FMR.LabelTilelDegaussNum.Text = "消磁パルス数";
-                FMR.LabelTileAdjustType.Text = "電圧調整方法";
+                FMR.LabelTitlePulseNum.Text = "測定パルス数";
+                FMR.LabelTitleDegaussNum.Text = "消磁パルス数";
+                FMR.LabelTitleAdjustType.Text = "電圧調整方法";
                 FMR.LabelTitleSampling.Text = "サンプリング周波数";
                 FMR.LabelTitleInternal.Text = "充電電圧";
 
@@ -138,9 +138,9 @@ namespace CFormMain_Controls
 
                 // 各種項目
                 FMR.LabelTitleVoltage.Text = "Applied voltage";
-                FMR.LabelTitilePulseNum.Text = "Measurement pulses";
-                FMR.LabelTilelDegaussNum.Text = "Degauss pulses";
-                FMR.LabelTileAdjustType.Text = "Voltage adjustment method";
+                FMR.LabelTitlePulseNum.Text = "Measurement pulses";
+                FMR.LabelTitleDegaussNum.Text = "Degauss pulses";
+                FMR.LabelTitleAdjustType.Text = "Voltage adjustment method";
                 FMR.LabelTitleSampling.Text = "Sampling frequency";
                 FMR.LabelTitleInternal.Text = "Charge voltage";
 

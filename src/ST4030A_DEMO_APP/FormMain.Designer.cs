@@ -53,7 +53,7 @@ namespace ST4030A_DEMO_APP
             this.LabelTitleMAX = new System.Windows.Forms.Label();
             this.LabelTitleAVG = new System.Windows.Forms.Label();
             this.ComboBoxPulseNum = new System.Windows.Forms.ComboBox();
-            this.LabelTitilePulseNum = new System.Windows.Forms.Label();
+            this.LabelTitlePulseNum = new System.Windows.Forms.Label();
             this.GroupBoxGraphZoom = new System.Windows.Forms.GroupBox();
             this.RadioButtonGraphWide = new System.Windows.Forms.RadioButton();
             this.RadioButtonGraphNormal = new System.Windows.Forms.RadioButton();
@@ -64,9 +64,9 @@ namespace ST4030A_DEMO_APP
             this.LabelResultPulseNum = new System.Windows.Forms.Label();
             this.LabelTitleSampling = new System.Windows.Forms.Label();
             this.ComboBoxSampling = new System.Windows.Forms.ComboBox();
-            this.LabelTilelDegaussNum = new System.Windows.Forms.Label();
+            this.LabelTitleDegaussNum = new System.Windows.Forms.Label();
             this.ComboBoxDegaussNum = new System.Windows.Forms.ComboBox();
-            this.LabelTileAdjustType = new System.Windows.Forms.Label();
+            this.LabelTitleAdjustType = new System.Windows.Forms.Label();
             this.ComboBoxAdjustType = new System.Windows.Forms.ComboBox();
             this.LabelTitleVoltage = new System.Windows.Forms.Label();
             this.ButtonVoltage = new System.Windows.Forms.Button();
@@ -307,15 +307,15 @@ namespace ST4030A_DEMO_APP
             this.ComboBoxPulseNum.Size = new System.Drawing.Size(120, 24);
             this.ComboBoxPulseNum.TabIndex = 79;
             // 
-            // LabelTitilePulseNum
+            // LabelTitlePulseNum
             // 
-            this.LabelTitilePulseNum.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.LabelTitilePulseNum.Location = new System.Drawing.Point(23, 82);
-            this.LabelTitilePulseNum.Name = "LabelTitilePulseNum";
-            this.LabelTitilePulseNum.Size = new System.Drawing.Size(240, 16);
-            this.LabelTitilePulseNum.TabIndex = 80;
-            this.LabelTitilePulseNum.Text = "Pulse Num";
-            this.LabelTitilePulseNum.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.LabelTitlePulseNum.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.LabelTitlePulseNum.Location = new System.Drawing.Point(23, 82);
+            this.LabelTitlePulseNum.Name = "LabelTitlePulseNum";
+            this.LabelTitlePulseNum.Size = new System.Drawing.Size(240, 16);
+            this.LabelTitlePulseNum.TabIndex = 80;
+            this.LabelTitlePulseNum.Text = "Pulse Num";
+            this.LabelTitlePulseNum.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // GroupBoxGraphZoom
             // 
@@ -434,15 +434,15 @@ namespace ST4030A_DEMO_APP
             this.ComboBoxSampling.Size = new System.Drawing.Size(120, 24);
             this.ComboBoxSampling.TabIndex = 89;
             // 
-            // LabelTilelDegaussNum
+            // LabelTitleDegaussNum
             // 
-            this.LabelTilelDegaussNum.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.LabelTilelDegaussNum.Location = new System.Drawing.Point(24, 121);
-            this.LabelTilelDegaussNum.Name = "LabelTilelDegaussNum";
-            this.LabelTilelDegaussNum.Size = new System.Drawing.Size(240, 16);
-            this.LabelTilelDegaussNum.TabIndex = 90;
-            this.LabelTilelDegaussNum.Text = "Degauss Num";
-            this.LabelTilelDegaussNum.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.LabelTitleDegaussNum.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.LabelTitleDegaussNum.Location = new System.Drawing.Point(24, 121);
+            this.LabelTitleDegaussNum.Name = "LabelTitleDegaussNum";
+            this.LabelTitleDegaussNum.Size = new System.Drawing.Size(240, 16);
+            this.LabelTitleDegaussNum.TabIndex = 90;
+            this.LabelTitleDegaussNum.Text = "Degauss Num";
+            this.LabelTitleDegaussNum.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // ComboBoxDegaussNum
             // 
@@ -460,15 +460,15 @@ namespace ST4030A_DEMO_APP
             this.ComboBoxDegaussNum.Size = new System.Drawing.Size(120, 24);
             this.ComboBoxDegaussNum.TabIndex = 91;
             // 
-            // LabelTileAdjustType
+            // LabelTitleAdjustType
             // 
-            this.LabelTileAdjustType.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.LabelTileAdjustType.Location = new System.Drawing.Point(23, 162);
-            this.LabelTileAdjustType.Name = "LabelTileAdjustType";
-            this.LabelTileAdjustType.Size = new System.Drawing.Size(240, 16);
-            this.LabelTileAdjustType.TabIndex = 92;
-            this.LabelTileAdjustType.Text = "Adjust Type";
-            this.LabelTileAdjustType.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.LabelTitleAdjustType.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.LabelTitleAdjustType.Location = new System.Drawing.Point(23, 162);
+            this.LabelTitleAdjustType.Name = "LabelTitleAdjustType";
+            this.LabelTitleAdjustType.Size = new System.Drawing.Size(240, 16);
+            this.LabelTitleAdjustType.TabIndex = 92;
+            this.LabelTitleAdjustType.Text = "Adjust Type";
+            this.LabelTitleAdjustType.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // ComboBoxAdjustType
             // 
@@ -573,16 +573,16 @@ namespace ST4030A_DEMO_APP
             this.Controls.Add(this.ButtonVoltage);
             this.Controls.Add(this.LabelTitleVoltage);
             this.Controls.Add(this.ComboBoxAdjustType);
-            this.Controls.Add(this.LabelTileAdjustType);
+            this.Controls.Add(this.LabelTitleAdjustType);
             this.Controls.Add(this.ComboBoxDegaussNum);
-            this.Controls.Add(this.LabelTilelDegaussNum);
+            this.Controls.Add(this.LabelTitleDegaussNum);
             this.Controls.Add(this.ComboBoxSampling);
             this.Controls.Add(this.LabelTitleSampling);
             this.Controls.Add(this.LabelResultDegaussNum);
             this.Controls.Add(this.LabelInternalVoltage);
             this.Controls.Add(this.LabelResultSampling);
             this.Controls.Add(this.GroupBoxGraphZoom);
-            this.Controls.Add(this.LabelTitilePulseNum);
+            this.Controls.Add(this.LabelTitlePulseNum);
             this.Controls.Add(this.ComboBoxPulseNum);
             this.Controls.Add(this.labelResultMin_R);
             this.Controls.Add(this.labelResultMin_L);
@@ -645,7 +645,7 @@ namespace ST4030A_DEMO_APP
         public System.Windows.Forms.Label LabelTitleMAX;
         public System.Windows.Forms.Label LabelTitleAVG;
         public System.Windows.Forms.ComboBox ComboBoxPulseNum;
-        public System.Windows.Forms.Label LabelTitilePulseNum;
+        public System.Windows.Forms.Label LabelTitlePulseNum;
         public System.Windows.Forms.GroupBox GroupBoxGraphZoom;
         public System.Windows.Forms.RadioButton RadioButtonGraphWide;
         public System.Windows.Forms.RadioButton RadioButtonGraphNormal;
@@ -656,9 +656,9 @@ namespace ST4030A_DEMO_APP
         public System.Windows.Forms.Label LabelResultPulseNum;
         public System.Windows.Forms.Label LabelTitleSampling;
         public System.Windows.Forms.ComboBox ComboBoxSampling;
-        public System.Windows.Forms.Label LabelTilelDegaussNum;
+        public System.Windows.Forms.Label LabelTitleDegaussNum;
         public System.Windows.Forms.ComboBox ComboBoxDegaussNum;
-        public System.Windows.Forms.Label LabelTileAdjustType;
+        public System.Windows.Forms.Label LabelTitleAdjustType;
         public System.Windows.Forms.ComboBox ComboBoxAdjustType;
         public System.Windows.Forms.Label LabelTitleVoltage;
         public System.Windows.Forms.Button ButtonVoltage;
