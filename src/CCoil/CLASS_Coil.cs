@@ -97,11 +97,11 @@ namespace CCoil
                             // of the requested test voltage, e.g. under 250 with Voltage 1000.
                             if (RangeTest < FMR.Question.Voltage / 4)
                             {
-                                FMR.Result_COIL.COIL.Short.Judge = 1;
+                                FMR.Result_COIL.COIL.Short.Judge = CDefinesBaseUnit.CLASS_Judge.FAIL;
                             }
                             else
                             {
-                                FMR.Result_COIL.COIL.Short.Judge = 0;
+                                FMR.Result_COIL.COIL.Short.Judge = CDefinesBaseUnit.CLASS_Judge.PASS;
                             }
                         }
                         else
@@ -124,11 +124,11 @@ namespace CCoil
                         {
                             if (Convert.ToInt32(stReceiveDataArray[7], System.Globalization.CultureInfo.InvariantCulture) == 0)
                             {
-                                FMR.Result_COIL.COIL.Open.Judge = 1;
+                                FMR.Result_COIL.COIL.Open.Judge = CDefinesBaseUnit.CLASS_Judge.FAIL;
                             }
                             else
                             {
-                                FMR.Result_COIL.COIL.Open.Judge = 0;
+                                FMR.Result_COIL.COIL.Open.Judge = CDefinesBaseUnit.CLASS_Judge.PASS;
                             }
                         }
                         else
@@ -151,12 +151,12 @@ namespace CCoil
             }
 
             // Short is checked before open, so a coil that fails both is reported as SHORT only.
-            if (FMR.Result_COIL.COIL.Short.Judge == 1)
+            if (FMR.Result_COIL.COIL.Short.Judge == CDefinesBaseUnit.CLASS_Judge.FAIL)
             {
                 FMR.SetErrorStep(CDefinesEtc.E_Errors.SHORT, 0);
                 return;
             }
-            else if (FMR.Result_COIL.COIL.Open.Judge == 1)
+            else if (FMR.Result_COIL.COIL.Open.Judge == CDefinesBaseUnit.CLASS_Judge.FAIL)
             {
                 FMR.SetErrorStep(CDefinesEtc.E_Errors.OPEN, 0);
                 return;
@@ -819,18 +819,18 @@ namespace CCoil
                 chartSeries_2.IsVisibleInLegend = false;
                 chartSeries_3.IsVisibleInLegend = false;
             }
-            if (FMR.LangType.Value == 1)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             { chartSeries_1.LegendText = "測定波形"; chartSeries_2.LegendText = "計算波形"; }
-            if (FMR.LangType.Value == 0)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             { chartSeries_1.LegendText = "Meas."; chartSeries_2.LegendText = "Calc."; }
 
             //4
-            if (FMR.LangType.Value == 1)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 FMR.formShowWaves.chartWavesA.ChartAreas["ChartAreaA"].AxisX.Title = "サンプリングポイント";
                 FMR.formShowWaves.chartWavesA.ChartAreas["ChartAreaA"].AxisY.Title = "電圧 [ V ]";
             }
-            if (FMR.LangType.Value == 0)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 FMR.formShowWaves.chartWavesA.ChartAreas["ChartAreaA"].AxisX.Title = "Sampling point";
                 FMR.formShowWaves.chartWavesA.ChartAreas["ChartAreaA"].AxisY.Title = "VOLTAGE [ V ]";

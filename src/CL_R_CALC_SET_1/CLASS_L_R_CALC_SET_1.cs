@@ -284,7 +284,7 @@ namespace CL_R_CALC_SET_1
             }
 
             // Internal Rs is a fixed 12 and is not read from the instrument.
-            outpL_R_Set.Set1.InternalRs = 12;
+            outpL_R_Set.Set1.InternalRs = CLASS_L_R_Set.CLASS_L_R_Constant.INTERNAL_RS;
 
             return ErrCode;
         }

@@ -106,7 +106,7 @@ namespace CMAKE_RESULT
 
             // LangType 1 builds the Japanese table and 0 the English one. Any other value adds no
             // rows, so an empty string is copied and returned.
-            if (FMR.LangType.Value == 1)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 string s_COIL_L_Widget = FMR.DQ("インダクタンスの推定値"); // = "Estimated inductance.";
                 string s_COIL_R_Widget = FMR.DQ("抵抗(損失)の推定値"); ; // = "Estimated resistance(loss).";
@@ -147,7 +147,7 @@ namespace CMAKE_RESULT
                 ret += FMR.DQ("内部充電電圧") + TAB + sInternalVolt + TAB + FMR.DQ("[ V ]") + CRLF;
             }
 
-            if (FMR.LangType.Value == 0)
+            if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 string s_COIL_L_Widget_en = FMR.DQ("Estimated inductance.");
                 string s_COIL_R_Widget_en = FMR.DQ("Estimated resistance(loss).");

@@ -261,52 +261,52 @@ namespace CStepsCommon
             string MessageStr = "";
             if(FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
-                if(inTerminal == 0)
+                if(inTerminal == CDefinesEtc.CLASS_Terminal.ONE)
                 {
                     TerminalDispR = "コイルの端子１";
                     TerminalDispB = "コイルの端子２";
                 }
-                if(inTerminal == 10)
+                if(inTerminal == CDefinesEtc.CLASS_Terminal.UV)
                 {
                     TerminalDispR = "Ｕ端子";
                     TerminalDispB = "Ｖ端子";
                 }
-                if (inTerminal == 11)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.VW)
                 {
                     TerminalDispR = "Ｖ端子";
                     TerminalDispB = "Ｗ端子";
                 }
-                if (inTerminal == 12)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.WU)
                 {
                     TerminalDispR = "Ｗ端子";
                     TerminalDispB = "Ｕ端子";
                 }
-                if (inTerminal == 20)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.U1_U2)
                 {
                     TerminalDispR = "Ｕ１(U)端子";
                     TerminalDispB = "Ｕ２(X)端子";
                 }
-                if (inTerminal == 21)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.V1_V2)
                 {
                     TerminalDispR = "Ｖ１(V)端子";
                     TerminalDispB = "Ｖ２(Y)端子";
                 }
-                if (inTerminal == 22)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.W1_W2)
                 {
                     TerminalDispR = "Ｗ１(W)端子";
                     TerminalDispB = "Ｗ２(Z)端子";
                 }
-                if (inTerminal == 30)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.U1_V2)
                 {
                     TerminalDispR = "Ｕ１(U)端子";
                     TerminalDispB = "Ｖ２(Y)端子";
                 }
-                if (inTerminal == 31)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.V1_W2)
                 {
                     TerminalDispR = "Ｖ１(V)端子";
                     TerminalDispB = "Ｗ２(Z)端子";
                 }
-                if (inTerminal == 32)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.W1_U2)
                 {
                     TerminalDispR = "Ｗ１(W)端子";
                     TerminalDispB = "Ｕ２(X)端子";
@@ -314,52 +314,52 @@ namespace CStepsCommon
             }
             if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
-                if (inTerminal == 0)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.ONE)
                 {
                     TerminalDispR = "coil";
                     TerminalDispB = "other coil";
                 }
-                if (inTerminal == 10)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.UV)
                 {
                     TerminalDispR = "U";
                     TerminalDispB = "V";
                 }
-                if (inTerminal == 11)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.VW)
                 {
                     TerminalDispR = "V";
                     TerminalDispB = "W";
                 }
-                if (inTerminal == 12)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.WU)
                 {
                     TerminalDispR = "W";
                     TerminalDispB = "U";
                 }
-                if (inTerminal == 20)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.U1_U2)
                 {
                     TerminalDispR = "U1 (U)";
                     TerminalDispB = "U2 (X)";
                 }
-                if (inTerminal == 21)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.V1_V2)
                 {
                     TerminalDispR = "V1 (V)";
                     TerminalDispB = "V2 (Y)";
                 }
-                if (inTerminal == 22)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.W1_W2)
                 {
                     TerminalDispR = "W1 (W)";
                     TerminalDispB = "W2 (Z)";
                 }
-                if (inTerminal == 30)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.U1_V2)
                 {
                     TerminalDispR = "U1 (U)";
                     TerminalDispB = "V2 (Y)";
                 }
-                if (inTerminal == 31)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.V1_W2)
                 {
                     TerminalDispR = "V1 (V)";
                     TerminalDispB = "W2 (Z)";
                 }
-                if (inTerminal == 32)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.W1_U2)
                 {
                     TerminalDispR = "W1 (W)";
                     TerminalDispB = "U2 (X)";
@@ -405,52 +405,52 @@ namespace CStepsCommon
             string MessageStr = "";
             if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
-                if (inTerminal == 0)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.ONE)
                 {
                     TerminalDispR = "コイルの端子１";
                     TerminalDispB = "コイルの端子２";
                 }
-                if (inTerminal == 10)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.UV)
                 {
                     TerminalDispR = "Ｕ端子";
                     TerminalDispB = "Ｖ端子";
                 }
-                if (inTerminal == 11)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.VW)
                 {
                     TerminalDispR = "Ｖ端子";
                     TerminalDispB = "Ｗ端子";
                 }
-                if (inTerminal == 12)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.WU)
                 {
                     TerminalDispR = "Ｗ端子";
                     TerminalDispB = "Ｕ端子";
                 }
-                if (inTerminal == 20)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.U1_U2)
                 {
                     TerminalDispR = "Ｕ１(U)端子";
                     TerminalDispB = "Ｕ２(X)端子";
                 }
-                if (inTerminal == 21)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.V1_V2)
                 {
                     TerminalDispR = "Ｖ１(V)端子";
                     TerminalDispB = "Ｖ２(Y)端子";
                 }
-                if (inTerminal == 22)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.W1_W2)
                 {
                     TerminalDispR = "Ｗ１(W)端子";
                     TerminalDispB = "Ｗ２(Z)端子";
                 }
-                if (inTerminal == 30)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.U1_V2)
                 {
                     TerminalDispR = "Ｕ１(U)端子";
                     TerminalDispB = "Ｖ２(Y)端子";
                 }
-                if (inTerminal == 31)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.V1_W2)
                 {
                     TerminalDispR = "Ｖ１(V)端子";
                     TerminalDispB = "Ｗ２(Z)端子";
                 }
-                if (inTerminal == 32)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.W1_U2)
                 {
                     TerminalDispR = "Ｗ１(W)端子";
                     TerminalDispB = "Ｕ２(X)端子";
@@ -458,52 +458,52 @@ namespace CStepsCommon
             }
             if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
-                if (inTerminal == 0)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.ONE)
                 {
                     TerminalDispR = "coil";
                     TerminalDispB = "other coil";
                 }
-                if (inTerminal == 10)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.UV)
                 {
                     TerminalDispR = "U";
                     TerminalDispB = "V";
                 }
-                if (inTerminal == 11)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.VW)
                 {
                     TerminalDispR = "V";
                     TerminalDispB = "W";
                 }
-                if (inTerminal == 12)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.WU)
                 {
                     TerminalDispR = "W";
                     TerminalDispB = "U";
                 }
-                if (inTerminal == 20)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.U1_U2)
                 {
                     TerminalDispR = "U1 (U)";
                     TerminalDispB = "U2 (X)";
                 }
-                if (inTerminal == 21)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.V1_V2)
                 {
                     TerminalDispR = "V1 (V)";
                     TerminalDispB = "V2 (Y)";
                 }
-                if (inTerminal == 22)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.W1_W2)
                 {
                     TerminalDispR = "W1 (W)";
                     TerminalDispB = "W2 (Z)";
                 }
-                if (inTerminal == 30)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.U1_V2)
                 {
                     TerminalDispR = "U1 (U)";
                     TerminalDispB = "V2 (Y)";
                 }
-                if (inTerminal == 31)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.V1_W2)
                 {
                     TerminalDispR = "V1 (V)";
                     TerminalDispB = "W2 (Z)";
                 }
-                if (inTerminal == 32)
+                if (inTerminal == CDefinesEtc.CLASS_Terminal.W1_U2)
                 {
                     TerminalDispR = "W1 (W)";
                     TerminalDispB = "U2 (X)";

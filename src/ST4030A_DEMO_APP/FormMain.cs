@@ -211,19 +211,19 @@ namespace ST4030A_DEMO_APP
         {
             // -1 shows the placeholder, 0 PASS and 1 FAIL. Any other value leaves the control
             // unchanged.
-            if (inJudge == -1)
+            if (inJudge == CDefinesBaseUnit.CLASS_Judge.NODATA)
             {
                 inControl.Text = "----";
                 inControl.BackColor = Color.White;
                 inControl.ForeColor = Color.Black;
             }
-            if (inJudge == 0)
+            if (inJudge == CDefinesBaseUnit.CLASS_Judge.PASS)
             {
                 inControl.Text = "PASS";
                 inControl.BackColor = Color.Black;
                 inControl.ForeColor = Color.LightGreen;
             }
-            if (inJudge == 1)
+            if (inJudge == CDefinesBaseUnit.CLASS_Judge.FAIL)
             {
                 inControl.Text = "FAIL";
                 inControl.BackColor = Color.Black;
@@ -365,16 +365,16 @@ namespace ST4030A_DEMO_APP
             if (judge == -2)
             {
                 string message = "";
-                if (LangType.Value == 1) message = "対応していない機器です。";
-                if (LangType.Value == 0) message = "This device is not supported.";
+                if (LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE) message = "対応していない機器です。";
+                if (LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH) message = "This device is not supported.";
                 FormBigMessage.Show(message, MessageBoxButtons.OK);
             }
 
             if (judge == -3)
             {
                 string message = "";
-                if (LangType.Value == 1) message = "本体のソフトウェアバージョンを\r\n確認してください。";
-                if (LangType.Value == 0) message = "Check the software version of the instrument.";
+                if (LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE) message = "本体のソフトウェアバージョンを\r\n確認してください。";
+                if (LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH) message = "Check the software version of the instrument.";
                 FormBigMessage.Show(message, MessageBoxButtons.OK);
             }
 
@@ -557,7 +557,7 @@ namespace ST4030A_DEMO_APP
         {
             int ret = 0;
             formQuestion.LangType = LangType;
-            formQuestion.Question.QuestionType = 10;
+            formQuestion.Question.QuestionType = CDefinesEtc.CLASS_Question.TYPE_VOLTAGE;
             // The voltage is copied only on OK. On cancel Question.Voltage keeps its previous
             // value.
             if (formQuestion.ShowDialog() == DialogResult.OK)
@@ -583,7 +583,7 @@ namespace ST4030A_DEMO_APP
             string s1 = "";
             string s2 = "";
 
-            if (LangType.Value == 1)
+            if (LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 if (ErrorType == CDefinesEtc.E_Errors.ABORT) s2 = "測定を中断しました";
                 if (ErrorType == CDefinesEtc.E_Errors.OPEN) s2 = "断線しています";
@@ -599,7 +599,7 @@ namespace ST4030A_DEMO_APP
                 if (ErrorType == CDefinesEtc.E_Errors.OVERCURRENT_ERROR) s2 = "過電流エラー";
                 if (ErrorType == CDefinesEtc.E_Errors.OTHER_ERROR) s2 = "その他のエラー";
             }
-            if (LangType.Value == 0)
+            if (LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 if (ErrorType == CDefinesEtc.E_Errors.ABORT) s2 = "Measurement interrupted.";
                 if (ErrorType == CDefinesEtc.E_Errors.OPEN) s2 = "Disconnection.";
@@ -856,10 +856,10 @@ namespace ST4030A_DEMO_APP
             {
                 string s = "";
 
-                if (LangType.Value == 1) {  
+                if (LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE) {  
                     s = "ST4030Aの設定は初期化されます。\r\n";
                     s += "よろしいですか？"; }
-                if (LangType.Value == 0) {
+                if (LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH) {
                     s = "ST4030A settings will be initialized.\r\n";
                     s += "Can ST4030A be initialized?"; }
 
