@@ -661,8 +661,8 @@ namespace CCoil
                         myStopwatch.Stop(); FMR.ProcessTimeA[12] = myStopwatch.Elapsed; myStopwatch.Restart();
 
                         // 個別L R をｸﾞﾗﾌにﾌﾟﾛｯﾄ
-                        double  Lp = Convert.ToDouble(L_R_CALC.L_R_Set.Set5.OptimizedL);
-                        double  Rp = Convert.ToDouble(L_R_CALC.L_R_Set.Set5.OptimizedR);
+                        double  Lp = L_R_CALC.L_R_Set.Set5.OptimizedL;
+                        double  Rp = L_R_CALC.L_R_Set.Set5.OptimizedR;
                         COIL_MEASUREMENT_SET_L_R_DOT(Lp, Rp);                                     
                     }
 

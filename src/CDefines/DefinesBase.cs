@@ -273,14 +273,14 @@ namespace CDefines
                 //測定波形(原波形）
                 for (int xL = 0; xL < inData.Set1.OrgWaveLength; xL++)
                 {
-                    RawWaveVData[DataNum, xL] = (double)inData.Set1.OrgWaveData[xL];
+                    RawWaveVData[DataNum, xL] = inData.Set1.OrgWaveData[xL];
                 }
                 RawWaveVLength[DataNum] = inData.Set1.OrgWaveLength;
 
                 // 再現波形（Ｖ）
                 for (int xL = 0; xL < inData.Set5.OptimizedWaveVLength; xL++)
                 {
-                    CalcWaveVData[DataNum, xL] = (double)inData.Set5.OptimizedWaveVData[xL];
+                    CalcWaveVData[DataNum, xL] = inData.Set5.OptimizedWaveVData[xL];
                 }
                 // DataNum is not incremented in this method; the caller counts it up after each
                 // call.

@@ -102,7 +102,7 @@ namespace CL_R_CALC_SET_1
                     // Integer mean of the 10, 30 and 50 percent rise positions. Example: 100, 130
                     // and 160 give 130. The value saved as RisePos10 is the 10 percent point, not
                     // the mean.
-                    RisePosAve = (int)(RisePosAve / 3);
+                    RisePosAve = RisePosAve / 3;
 
                     outpL_R_Set.Set1.Rise10Per = Rise10;
                     outpL_R_Set.Set1.Rise30Per = Rise30;
@@ -243,7 +243,7 @@ namespace CL_R_CALC_SET_1
                     {
                         // Rounds half away from zero. Example: 499.5 gives 500 and -499.5 gives
                         // -500.
-                        wkValue = -(double)(int)((-wkValue) + 0.5);
+                        wkValue = -(int)((-wkValue) + 0.5);
                     }
                     else
                     {
@@ -363,7 +363,7 @@ namespace CL_R_CALC_SET_1
                     int RD_POS = 0;
                     int WR_POS = 0;
                     // A byte count that is not a multiple of 4 drops the leftover bytes.
-                    WaveformLength = (int)(RCV_BYTES / 4);
+                    WaveformLength = RCV_BYTES / 4;
 
                     for (i = 0; i < WaveformLength; i++)
                     {

@@ -44,14 +44,14 @@ namespace ST4030A_DEMO_APP
 
             // The message and help text are set only for a voltage question. Other question types
             // keep whatever text the box already has.
-            if (Question.QuestionType == (int)CDefinesEtc.CLASS_Question.TYPE_VOLTAGE)
+            if (Question.QuestionType == CDefinesEtc.CLASS_Question.TYPE_VOLTAGE)
             {
-                if (LangType.Value == (int)CDefinesEtc.CLASS_LangType.JAPANESE)
+                if (LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
                 {
                     textBoxMessage.Text = "試験電圧を選択してください";
                     LabelHelp.Text = "ボタンの長押しで変更します";
                 }
-                if (LangType.Value == (int)CDefinesEtc.CLASS_LangType.ENGLISH)
+                if (LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
                 {
                     textBoxMessage.Text = "Please select the test voltage.";
                     LabelHelp.Text = "Change by long press of button.";
@@ -60,7 +60,7 @@ namespace ST4030A_DEMO_APP
 
             // Placeholder captions come first so that the blocks below can replace them. A preset
             // of 0 or less keeps the placeholder.
-            if (LangType.Value == (int)CDefinesEtc.CLASS_LangType.JAPANESE)
+            if (LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 ButtonCustomV1.Text = "未設定";
                 ButtonCustomV2.Text = "未設定";
@@ -71,7 +71,7 @@ namespace ST4030A_DEMO_APP
                 Button10Key.Text = "任意設定";
                 ButtonCANCEL.Text = "取消";
             }
-            if (LangType.Value == (int)CDefinesEtc.CLASS_LangType.ENGLISH)
+            if (LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 ButtonCustomV1.Text = "Custom 1";
                 ButtonCustomV2.Text = "Custom 2";
@@ -183,7 +183,7 @@ namespace ST4030A_DEMO_APP
             if (TimerCount < LONG_PRESS_COUNT)
             {
                 int Voltage;
-                switch ((int)inButtonIndex)
+                switch (inButtonIndex)
                 {
                     case 1: Voltage = FMR.CustomVoltage_1; break;
                     case 2: Voltage = FMR.CustomVoltage_2; break;
@@ -206,7 +206,7 @@ namespace ST4030A_DEMO_APP
                 // left unchanged. On OK the labels are refreshed and this dialog stays open.
                 if(FMR.formVoltInput.ShowDialog() == DialogResult.OK)
                 {
-                    switch ((int)inButtonIndex)
+                    switch (inButtonIndex)
                     {
                         case 1: FMR.CustomVoltage_1 = FMR.formVoltInput.Voltage; break;
                         case 2: FMR.CustomVoltage_2 = FMR.formVoltInput.Voltage; break;

@@ -30,7 +30,7 @@ namespace ST4030A_DEMO_APP
             UpDownPortNo.Value = CommPortNo;
 
             // If the language is neither of these, the designer placeholder texts stay.
-            if (LangType.Value == (int)CDefinesEtc.CLASS_LangType.ENGLISH)
+            if (LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
                 textBoxMessage.Text = "Unable to communicate with ST4030A.";
                 textBoxMessage.AppendText("\r\n" + "Specify the COM port number connected to the ST4030A." + "\n");
@@ -42,7 +42,7 @@ namespace ST4030A_DEMO_APP
                 buttonSET.Text = "SET";
             }
 
-            if (LangType.Value == (int)CDefinesEtc.CLASS_LangType.JAPANESE)
+            if (LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
                 textBoxMessage.Text = "ST4030Aと通信できません。";
                 textBoxMessage.AppendText("\r\n" + "ST4030Aと接続しているCOMポート番号を指定してください。");

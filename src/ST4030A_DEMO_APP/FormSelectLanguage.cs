@@ -18,13 +18,13 @@ namespace ST4030A_DEMO_APP
 
         private void buttonEnglish_Click(object sender, EventArgs e)
         {
-            LangType.Value = (int)CDefinesEtc.CLASS_LangType.ENGLISH;
+            LangType.Value = CDefinesEtc.CLASS_LangType.ENGLISH;
             Close();
         }
 
         private void buttonJapanese_Click(object sender, EventArgs e)
         {
-            LangType.Value = (int)CDefinesEtc.CLASS_LangType.JAPANESE;
+            LangType.Value = CDefinesEtc.CLASS_LangType.JAPANESE;
             Close();
         }
 
