@@ -844,13 +844,11 @@ namespace CCoil
 
             //6またはPointを追加
             //今回の処理で追加したデータの一つ前のデータ＝余分なデータを拾ってしまうので No-> 0から
-            int i = FMR.Result_COIL.COIL.MeasuredDataCOIL.DataNum;
-            
             // 基本の取り込んだ波形
             int FixDataLen = FMR.Result_COIL.COIL.MeasuredDataCOIL.RawWaveVLength[0];
             // With no data sets, nothing is plotted, but the X axis is still set from
             // RawWaveVLength[0].
-            if (i > 0)
+            if (FMR.Result_COIL.COIL.MeasuredDataCOIL.DataNum > 0)
             {
                 double FixData, RcalData;
                 for (int j = 0; j < FixDataLen; j++)

@@ -26,8 +26,7 @@ namespace CDispSub
         {
             // The label shows the test voltage from the shared coil settings, not the value in
             // Question.Voltage.
-            int TestV = CDefines.CLASS_DataCOIL.TEST_VOLTAGE;
-            FMR.LabelResultVoltage.Text = TestV.ToString() + " V";
+            FMR.LabelResultVoltage.Text = CDefines.CLASS_DataCOIL.TEST_VOLTAGE.ToString() + " V";
             return;
         }
 
@@ -114,10 +113,8 @@ namespace CDispSub
 
         public void Draw_ResultPulseNum_ResultDegaussNum()
         {
-            int DataDeg = FMR.Result_COIL.COIL.MeasuredDataCOIL.DegaussNum;
-            int DataPulse = FMR.Result_COIL.COIL.MeasuredDataCOIL.DataNum;
-            FMR.LabelResultDegaussNum.Text = DataDeg.ToString();
-            FMR.LabelResultPulseNum.Text = DataPulse.ToString();
+            FMR.LabelResultDegaussNum.Text = FMR.Result_COIL.COIL.MeasuredDataCOIL.DegaussNum.ToString();
+            FMR.LabelResultPulseNum.Text = FMR.Result_COIL.COIL.MeasuredDataCOIL.DataNum.ToString();
             return;
         }
 

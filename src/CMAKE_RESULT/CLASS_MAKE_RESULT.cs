@@ -57,12 +57,6 @@ namespace CMAKE_RESULT
             MinPro.FittingE = System.Math.Sign(MinPro.FittingE) * System.Math.Sqrt(System.Math.Abs(MinPro.FittingE));
 
             // 備考記録部分
-            double _TEST_VOLTAGE = CDefines.CLASS_DataCOIL.TEST_VOLTAGE;
-            int _MEASURE_PULSE_NUM = CDefines.CLASS_DataCOIL.MEASURE_PULSE_NUM;
-            int _DEGAUSS_PULSE_NUM = CDefines.CLASS_DataCOIL.DEGAUSS_PULSE_NUM;
-            int _VOLT_ADJUST_TYPE = CDefines.CLASS_DataCOIL.VOLT_ADJUST_TYPE;
-            int _SAMPLING_RANGE = CDefines.CLASS_DataCOIL.SAMPLING_RANGE;
-
             // Internal charge voltage is the test voltage scaled by VOLT_ADJUST_RATIO and rounded
             // half away from zero. Example: 500 * 1.013 = 506.5 gives 507, and -506.5 gives -507.
             double fCharge = CDefines.CLASS_DataCOIL.TEST_VOLTAGE * CDefines.CLASS_DataCOIL.VOLT_ADJUST_RATIO;
@@ -72,14 +66,14 @@ namespace CMAKE_RESULT
             if (fCharge < 0) { fCharge = -(int)(-fCharge + 0.5); }
             else { fCharge = (int)(fCharge + 0.5); }
 
-            string sTest_Voltage = (_TEST_VOLTAGE).ToString();
-            string sMeasurePulseNum = (_MEASURE_PULSE_NUM).ToString();
-            string sDegaussPulseNum = (_DEGAUSS_PULSE_NUM).ToString();
+            string sTest_Voltage = CDefines.CLASS_DataCOIL.TEST_VOLTAGE.ToString();
+            string sMeasurePulseNum = CDefines.CLASS_DataCOIL.MEASURE_PULSE_NUM.ToString();
+            string sDegaussPulseNum = CDefines.CLASS_DataCOIL.DEGAUSS_PULSE_NUM.ToString();
 
             string sVoltAdjustType;
             // Codes other than 0 to 2 print "ERROR" rather than throwing, so the table is still
             // produced with a bad setting.
-            switch (_VOLT_ADJUST_TYPE)
+            switch (CDefines.CLASS_DataCOIL.VOLT_ADJUST_TYPE)
             {
                 case 0: sVoltAdjustType = "INTERNAL"; break;
                 case 1: sVoltAdjustType = "TOP"; break;
@@ -90,7 +84,7 @@ namespace CMAKE_RESULT
             string sSamplingRange;
             // SAMPLING_RANGE codes 1 to 5 map to the MHz figure printed on the sampling frequency
             // row; any other code prints "ERROR".
-            switch (_SAMPLING_RANGE)
+            switch (CDefines.CLASS_DataCOIL.SAMPLING_RANGE)
             {
                 case 1: sSamplingRange = "10"; break;
                 case 2: sSamplingRange = "20"; break;

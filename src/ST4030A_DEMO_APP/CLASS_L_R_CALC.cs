@@ -81,9 +81,6 @@ namespace ST4030A_DEMO_APP
 
             int ret_T = -1;
 
-            // Fixed at 8001 doubles, so OrgWaveLength must not exceed 8001 or the copy back from
-            // the library overflows it.
-            double[] CalcWaveTmp = new double[8001];
             int CalcWaveVSize;
 
             // Both native buffers are sized in doubles for OrgWaveLength samples. The library must
@@ -127,11 +124,7 @@ namespace ST4030A_DEMO_APP
             L_R_Set.Set5.OptimizedE = ret_E;
             L_R_Set.Set5.OptimizedT = ret_T;
 
-            Marshal.Copy(outCalcWaveV, CalcWaveTmp, 0, L_R_Set.Set1.OrgWaveLength);
-            for (int i = 0; i < L_R_Set.Set1.OrgWaveLength; i++)
-			{
-                L_R_Set.Set5.OptimizedWaveVData[i] = CalcWaveTmp[i];
-            }
+            Marshal.Copy(outCalcWaveV, L_R_Set.Set5.OptimizedWaveVData, 0, L_R_Set.Set1.OrgWaveLength);
             L_R_Set.Set5.OptimizedWaveVLength = L_R_Set.Set1.OrgWaveLength;
 
             // Both buffers are allocated with AllocCoTaskMem and must be freed here. An exception
