@@ -180,7 +180,7 @@ namespace CCoil
         //**************************
         //　ｺｲﾙ 測定　開始 準備
         //**************************
-        public void READY_STATOR_MEASUREMENT(int inNextStep)
+        public void READY_COIL_MEASUREMENT(int inNextStep)
         {
 
             // Has to run before the degauss step, which decrements this count once per pulse and
@@ -435,7 +435,7 @@ namespace CCoil
             //処理時間
             System.Diagnostics.Stopwatch myStopwatch = new System.Diagnostics.Stopwatch();
 
-            int i44, MeasStatus = -1;
+            int SendStatus, MeasStatus = -1;
             double MaxVolt = 0.0, MinVolt = 0.0;
             double NodePeakVolt = 0.0;
             // -1 fails the 0 < pos check below, so a failed read counts as the range already being
@@ -495,40 +495,40 @@ namespace CCoil
                     { NodePeakVolt = MaxVolt; }
                     //異常判定（10倍以上、0.1倍以下）
                     int iAvg = FMR.Result_COIL.COIL.MeasuredDataCOIL.DegaussNum;                          //消磁した回数  0-n
-                    double CurVlotage = CDefines.CLASS_DataCOIL.VOLT_ADJUST_RATIO;                      //前回の設定比
-                    double VoltOldRate, VoltOldRateTmp;
+                    double VoltCurRate = CDefines.CLASS_DataCOIL.VOLT_ADJUST_RATIO;                      //前回の設定比
+                    double VoltNewRate, VoltMeasRate;
                     //---------------------------
                     // 測定波形を見て、次に設定すべき比率を計算
                     //---------------------------
                     if (CDefines.CLASS_DataCOIL.VOLT_ADJUST_TYPE == 1)
-                    { VoltOldRateTmp = NodePeakVolt / CDefines.CLASS_DataCOIL.TEST_VOLTAGE; }       // +ﾋﾟｰｸ電圧採用とき
+                    { VoltMeasRate = NodePeakVolt / CDefines.CLASS_DataCOIL.TEST_VOLTAGE; }       // +ﾋﾟｰｸ電圧採用とき
                     else
-                    { VoltOldRateTmp = MaxVolt / CDefines.CLASS_DataCOIL.TEST_VOLTAGE; }            // Max電圧採用とき
+                    { VoltMeasRate = MaxVolt / CDefines.CLASS_DataCOIL.TEST_VOLTAGE; }            // Max電圧採用とき
                     // Measured-to-requested ratios outside 0.1…10 are rejected as an anomalous
                     // wave and do not adjust the ratio.
-                    if (VoltOldRateTmp < 0.1 || VoltOldRateTmp > 10)
+                    if (VoltMeasRate < 0.1 || VoltMeasRate > 10)
                     { FMR.SetErrorStep(CDefinesEtc.E_Errors.ANOMALY_WAVE, 12004); return; }
 
                     // New ratio = previous ratio × requested / measured, e.g. 1.0 × 1000 / 950 ≈
                     // 1.0526.
                     if(CDefines.CLASS_DataCOIL.VOLT_ADJUST_TYPE == 1)
-                    { VoltOldRate = CurVlotage * CDefines.CLASS_DataCOIL.TEST_VOLTAGE / NodePeakVolt; }    // +ﾋﾟｰｸ電圧採用とき
+                    { VoltNewRate = VoltCurRate * CDefines.CLASS_DataCOIL.TEST_VOLTAGE / NodePeakVolt; }    // +ﾋﾟｰｸ電圧採用とき
                     else
-                    { VoltOldRate = CurVlotage * CDefines.CLASS_DataCOIL.TEST_VOLTAGE / MaxVolt; }         // Max電圧採用とき
+                    { VoltNewRate = VoltCurRate * CDefines.CLASS_DataCOIL.TEST_VOLTAGE / MaxVolt; }         // Max電圧採用とき
 
                     // Weighted running mean: the new estimate counts as 4 pulses against iAvg
                     // earlier ones, so with iAvg 0 it replaces the ratio fully, and with iAvg 4
                     // the two count half each. Type 0 leaves the ratio unchanged.
                     if(CDefines.CLASS_DataCOIL.VOLT_ADJUST_TYPE > 0)
-                    { CDefines.CLASS_DataCOIL.VOLT_ADJUST_RATIO = (CurVlotage * iAvg + VoltOldRate * 4) / (iAvg + 4); }  // ０回目は最低でも４回分になるように
+                    { CDefines.CLASS_DataCOIL.VOLT_ADJUST_RATIO = (VoltCurRate * iAvg + VoltNewRate * 4) / (iAvg + 4); }  // ０回目は最低でも４回分になるように
 
                     //---------------------------
                     // 設定コマンド送信
                     //---------------------------
-                    i44 = COIL_DEGAUSS_SendAdjustedVolt();
-                    if (i44 == -1)
+                    SendStatus = COIL_DEGAUSS_SendAdjustedVolt();
+                    if (SendStatus == -1)
                     { FMR.SetErrorStep(CDefinesEtc.E_Errors.OVER_SETTING_VOLT, 12002); return; }
-                    if (i44 == -2)
+                    if (SendStatus == -2)
                     { FMR.SetErrorStep(CDefinesEtc.E_Errors.UNDER_SETTING_VOLT, 12003); return; }
 
                     FMR.DISP_SUB.Draw_ResultVoltage();

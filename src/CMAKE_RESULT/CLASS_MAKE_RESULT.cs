@@ -102,11 +102,11 @@ namespace CMAKE_RESULT
             // rows, so an empty string is copied and returned.
             if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
-                string s_COIL_L_Widget = FMR.DQ("インダクタンスの推定値"); // = "Estimated inductance.";
-                string s_COIL_R_Widget = FMR.DQ("抵抗(損失)の推定値"); ; // = "Estimated resistance(loss).";
-                string s_COIL_V_Widget = FMR.DQ("電圧の過渡応答の推定初期値"); // = "Initial value of estimated voltage transient response.";
-                string s_COIL_E_Widget = FMR.DQ("LとRとVから計算した波形と測定波形の二乗平均平方根誤差"); // = "The root mean square error of the waveform calculated from L, R, and V and the measured waveform.";
-                string s_COIL_C_Widget = FMR.DQ("充電電圧と電圧の過渡応答の初期値の差から換算した浮遊容量値"); // = "Floating capacity value converted from the difference between the charging voltage and the initial value of the voltage's transient response.";
+                string s_COIL_L_Summary = FMR.DQ("インダクタンスの推定値"); // = "Estimated inductance.";
+                string s_COIL_R_Summary = FMR.DQ("抵抗(損失)の推定値"); // = "Estimated resistance(loss).";
+                string s_COIL_V_Summary = FMR.DQ("電圧の過渡応答の推定初期値"); // = "Initial value of estimated voltage transient response.";
+                string s_COIL_E_Summary = FMR.DQ("LとRとVから計算した波形と測定波形の二乗平均平方根誤差"); // = "The root mean square error of the waveform calculated from L, R, and V and the measured waveform.";
+                string s_COIL_C_Summary = FMR.DQ("充電電圧と電圧の過渡応答の初期値の差から換算した浮遊容量値"); // = "Floating capacity value converted from the difference between the charging voltage and the initial value of the voltage's transient response.";
 
                 // Rows are tab separated and CRLF terminated so they paste as cells into a
                 // spreadsheet. Only the average rows carry the fourth summary column.
@@ -114,11 +114,11 @@ namespace CMAKE_RESULT
 
                 // E4 gives scientific notation with four decimals, so henry and farad values of
                 // very different size keep the same precision.
-                ret += FMR.DQ("L(平均)") + TAB + AvePro.FittingL.ToString("E4") + TAB + FMR.DQ("[ H ]") + TAB + s_COIL_L_Widget + CRLF;
-                ret += FMR.DQ("R(平均)") + TAB + AvePro.FittingR.ToString("E4") + TAB + FMR.DQ("[ ohm ]") + TAB + s_COIL_R_Widget + CRLF;
-                ret += FMR.DQ("V(平均)") + TAB + AvePro.FittingV.ToString("E4") + TAB + FMR.DQ("[ V ]") + TAB + s_COIL_V_Widget + CRLF;
-                ret += FMR.DQ("E(平均)") + TAB + AvePro.FittingE.ToString("E4") + TAB + FMR.DQ("[ V ]") + TAB + s_COIL_E_Widget + CRLF;
-                ret += FMR.DQ("C(平均)") + TAB + AvePro.FittingC.ToString("E4") + TAB + FMR.DQ("[ F ]") + TAB + s_COIL_C_Widget + CRLF;
+                ret += FMR.DQ("L(平均)") + TAB + AvePro.FittingL.ToString("E4") + TAB + FMR.DQ("[ H ]") + TAB + s_COIL_L_Summary + CRLF;
+                ret += FMR.DQ("R(平均)") + TAB + AvePro.FittingR.ToString("E4") + TAB + FMR.DQ("[ ohm ]") + TAB + s_COIL_R_Summary + CRLF;
+                ret += FMR.DQ("V(平均)") + TAB + AvePro.FittingV.ToString("E4") + TAB + FMR.DQ("[ V ]") + TAB + s_COIL_V_Summary + CRLF;
+                ret += FMR.DQ("E(平均)") + TAB + AvePro.FittingE.ToString("E4") + TAB + FMR.DQ("[ V ]") + TAB + s_COIL_E_Summary + CRLF;
+                ret += FMR.DQ("C(平均)") + TAB + AvePro.FittingC.ToString("E4") + TAB + FMR.DQ("[ F ]") + TAB + s_COIL_C_Summary + CRLF;
                 ret += CRLF;
                 ret += FMR.DQ("L(最大)") + TAB + MaxPro.FittingL.ToString("E4") + TAB + FMR.DQ("[ H ]") + CRLF;
                 ret += FMR.DQ("R(最大)") + TAB + MaxPro.FittingR.ToString("E4") + TAB + FMR.DQ("[ ohm ]") + CRLF;
@@ -143,19 +143,19 @@ namespace CMAKE_RESULT
 
             if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.ENGLISH)
             {
-                string s_COIL_L_Widget_en = FMR.DQ("Estimated inductance.");
-                string s_COIL_R_Widget_en = FMR.DQ("Estimated resistance(loss).");
-                string s_COIL_V_Widget_en = FMR.DQ("Initial value of estimated voltage transient response.");
-                string s_COIL_E_Widget_en = FMR.DQ("The root mean square error of the waveform calculated from L, R, and V and the measured waveform.");
-                string s_COIL_C_Widget_en = FMR.DQ("Floating capacity value converted from the difference between the charging voltage and the initial value of the voltage's transient response.");
+                string s_COIL_L_Summary_en = FMR.DQ("Estimated inductance.");
+                string s_COIL_R_Summary_en = FMR.DQ("Estimated resistance(loss).");
+                string s_COIL_V_Summary_en = FMR.DQ("Initial value of estimated voltage transient response.");
+                string s_COIL_E_Summary_en = FMR.DQ("The root mean square error of the waveform calculated from L, R, and V and the measured waveform.");
+                string s_COIL_C_Summary_en = FMR.DQ("Floating capacity value converted from the difference between the charging voltage and the initial value of the voltage's transient response.");
 
                 ret += FMR.DQ("ITEM") + TAB + FMR.DQ("VALUE") + TAB + FMR.DQ("UNIT") + TAB + FMR.DQ("SUMMARY") + CRLF;
 
-                ret += FMR.DQ("L(AVG)") + TAB + AvePro.FittingL.ToString("E4") + TAB + FMR.DQ("[ H ]") + TAB + s_COIL_L_Widget_en + CRLF;
-                ret += FMR.DQ("R(AVG)") + TAB + AvePro.FittingR.ToString("E4") + TAB + FMR.DQ("[ ohm ]") + TAB + s_COIL_R_Widget_en + CRLF;
-                ret += FMR.DQ("V(AVG)") + TAB + AvePro.FittingV.ToString("E4") + TAB + FMR.DQ("[ V ]") + TAB + s_COIL_V_Widget_en + CRLF;
-                ret += FMR.DQ("E(AVG)") + TAB + AvePro.FittingE.ToString("E4") + TAB + FMR.DQ("[ V ]") + TAB + s_COIL_E_Widget_en + CRLF;
-                ret += FMR.DQ("C(AVG)") + TAB + AvePro.FittingC.ToString("E4") + TAB + FMR.DQ("[ F ]") + TAB + s_COIL_C_Widget_en + CRLF;
+                ret += FMR.DQ("L(AVG)") + TAB + AvePro.FittingL.ToString("E4") + TAB + FMR.DQ("[ H ]") + TAB + s_COIL_L_Summary_en + CRLF;
+                ret += FMR.DQ("R(AVG)") + TAB + AvePro.FittingR.ToString("E4") + TAB + FMR.DQ("[ ohm ]") + TAB + s_COIL_R_Summary_en + CRLF;
+                ret += FMR.DQ("V(AVG)") + TAB + AvePro.FittingV.ToString("E4") + TAB + FMR.DQ("[ V ]") + TAB + s_COIL_V_Summary_en + CRLF;
+                ret += FMR.DQ("E(AVG)") + TAB + AvePro.FittingE.ToString("E4") + TAB + FMR.DQ("[ V ]") + TAB + s_COIL_E_Summary_en + CRLF;
+                ret += FMR.DQ("C(AVG)") + TAB + AvePro.FittingC.ToString("E4") + TAB + FMR.DQ("[ F ]") + TAB + s_COIL_C_Summary_en + CRLF;
                 ret += CRLF;
                 ret += FMR.DQ("L(MAX)") + TAB + MaxPro.FittingL.ToString("E4") + TAB + FMR.DQ("[ H ]") + CRLF;
                 ret += FMR.DQ("R(MAX)") + TAB + MaxPro.FittingR.ToString("E4") + TAB + FMR.DQ("[ ohm ]") + CRLF;

@@ -781,7 +781,7 @@ namespace ST4030A_DEMO_APP
                 // 測定トリガ、REAL MESURE CLEAR、Coil MEASUREMENTへ
                 //--------------------------
                 case 106:
-                    this.Steps_COIL.READY_STATOR_MEASUREMENT(201);
+                    this.Steps_COIL.READY_COIL_MEASUREMENT(201);
                     break;
 
                 //--------------------------
