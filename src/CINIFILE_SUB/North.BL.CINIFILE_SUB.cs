@@ -51,12 +51,19 @@ namespace CINIFILE_SUB
 
             FMR.IniFile.SetString("SETTING", "SAMPLING", FMR.ComboBoxSampling.SelectedIndex.ToString());
 
-            FMR.IniFile.SetString("SETTING", "CUSTOM_V_0", FMR.CustomVoltage_0.ToString());
-            FMR.IniFile.SetString("SETTING", "CUSTOM_V_1", FMR.CustomVoltage_1.ToString());
-            FMR.IniFile.SetString("SETTING", "CUSTOM_V_2", FMR.CustomVoltage_2.ToString());
-            FMR.IniFile.SetString("SETTING", "CUSTOM_V_3", FMR.CustomVoltage_3.ToString());
-            FMR.IniFile.SetString("SETTING", "CUSTOM_V_4", FMR.CustomVoltage_4.ToString());
-            FMR.IniFile.SetString("SETTING", "CUSTOM_V_5", FMR.CustomVoltage_5.ToString());
+            int Cus0 = FMR.CustomVoltage_0;
+            int Cus1 = FMR.CustomVoltage_1;
+            int Cus2 = FMR.CustomVoltage_2;
+            int Cus3 = FMR.CustomVoltage_3;
+            int Cus4 = FMR.CustomVoltage_4;
+            int Cus5 = FMR.CustomVoltage_5;
+
+            FMR.IniFile.SetString("SETTING", "CUSTOM_V_0", Cus0.ToString());
+            FMR.IniFile.SetString("SETTING", "CUSTOM_V_1", Cus1.ToString());
+            FMR.IniFile.SetString("SETTING", "CUSTOM_V_2", Cus2.ToString());
+            FMR.IniFile.SetString("SETTING", "CUSTOM_V_3", Cus3.ToString());
+            FMR.IniFile.SetString("SETTING", "CUSTOM_V_4", Cus4.ToString());
+            FMR.IniFile.SetString("SETTING", "CUSTOM_V_5", Cus5.ToString());
             
             return;
         }

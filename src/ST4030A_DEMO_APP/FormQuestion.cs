@@ -35,6 +35,13 @@ namespace ST4030A_DEMO_APP
         /// </summary>
         private void SetControls()
         {
+            int iVoltage1 = FMR.CustomVoltage_1;
+            int iVoltage2 = FMR.CustomVoltage_2;
+            int iVoltage3 = FMR.CustomVoltage_3;
+            int iVoltage4 = FMR.CustomVoltage_4;
+            int iVoltage5 = FMR.CustomVoltage_5;
+
+
             // The message and help text are set only for a voltage question. Other question types
             // keep whatever text the box already has.
             if (Question.QuestionType == CDefinesEtc.CLASS_Question.TYPE_VOLTAGE)
@@ -78,23 +85,23 @@ namespace ST4030A_DEMO_APP
 
             if (FMR.CustomVoltage_1 > 0)
             {
-                ButtonCustomV1.Text = FMR.CustomVoltage_1.ToString() + " V";
+                ButtonCustomV1.Text = iVoltage1.ToString() + " V";
             }
             if (FMR.CustomVoltage_2 > 0)
             {
-                ButtonCustomV2.Text = FMR.CustomVoltage_2.ToString() + " V";
+                ButtonCustomV2.Text = iVoltage2.ToString() + " V";
             }
             if (FMR.CustomVoltage_3 > 0)
             {
-                ButtonCustomV3.Text = FMR.CustomVoltage_3.ToString() + " V";
+                ButtonCustomV3.Text = iVoltage3.ToString() + " V";
             }
             if (FMR.CustomVoltage_4 > 0)
             {
-                ButtonCustomV4.Text = FMR.CustomVoltage_4.ToString() + " V";
+                ButtonCustomV4.Text = iVoltage4.ToString() + " V";
             }
             if (FMR.CustomVoltage_5 > 0)
             {
-                ButtonCustomV5.Text = FMR.CustomVoltage_5.ToString() + " V";
+                ButtonCustomV5.Text = iVoltage5.ToString() + " V";
             }
 
             ButtonCustomV1.Enabled = true;
