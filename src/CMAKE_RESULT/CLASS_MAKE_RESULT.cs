@@ -98,7 +98,7 @@ namespace CMAKE_RESULT
             string sInternalVolt = (fCharge).ToString("F0");
 
 
-            // LangType 1 builds the Japanese table and 0 the English one. Any other value adds no
+            // JAPANESE builds the Japanese table and ENGLISH the English one. Any other value adds no
             // rows, so an empty string is copied and returned.
             if (FMR.LangType.Value == CDefinesEtc.CLASS_LangType.JAPANESE)
             {
